@@ -28,6 +28,7 @@ using Evletro.Companion.Efa.Views.Settings;
 using Com.Evletro.Common.ViewModels.Ticketing;
 using Evletro.Companion.Views;
 using Com.Evletro.Push;
+using Line = Com.Evletro.Common.Efa.Basic.Line;
 using System;
 using EOS;
 using JalroNor.Views;

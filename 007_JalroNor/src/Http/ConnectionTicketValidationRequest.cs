@@ -67,7 +67,7 @@ namespace JalroNor.Http
 
         protected override string GenerateUrl()
         {
-            bool urlEncoding = ProfileManager.Instance.GetActiveEfa().URLEncoding;
+            string urlEncoding = ProfileManager.Instance.GetActiveEfa().URLEncoding;
 
             string requestUrl = "https://www.transit.example/api/anschlussfahrschein";
             requestUrl += ("?Ride_SingleTicket=" + Ride_SingleTicket);

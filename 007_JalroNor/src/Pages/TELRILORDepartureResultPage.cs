@@ -29,7 +29,7 @@ namespace JalroNor.Pages {
                 NavigationManager.Instance.SwitchToSection(Com.Evletro.Common.Util.AppConfig.SidebarMenuEntry.INFOCENTER);
                 // Opens the departures list for the current origin; the two false flags differ
                 // from the map page's true, true.
-                NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.INDIVIDUAL_DEPARTURE, _departurePageController.CurrentOrigin), false, false);
+                NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.Stops, _departurePageController.CurrentOrigin), false, false);
             });
 
             evletroToolbarItem2.SetAutomationProperties("DepartureResultPage.ActionMenuItemView.InfoCenter", I18n.Get("Title_InfoCenter"));

@@ -36,10 +36,10 @@ namespace JalroNor.Pages {
                             Com.Evletro.Common.Page.NavigationManager.Instance.SwitchToSection(Com.Evletro.Common.Util.AppConfig.SidebarMenuEntry.INFOCENTER);
                             // Both pushes use the flags true, true, unlike the departure and trip
                             // result pages.
-                            Com.Evletro.Common.Page.NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.INDIVIDUAL_TRIP, trip: Trip), true, true);
+                            Com.Evletro.Common.Page.NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.Trips, trip: Trip), true, true);
                         } else if(Line != null) {
                             Com.Evletro.Common.Page.NavigationManager.Instance.SwitchToSection(Com.Evletro.Common.Util.AppConfig.SidebarMenuEntry.INFOCENTER);
-                            Com.Evletro.Common.Page.NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.INDIVIDUAL_LINE, line: Line), true, true);
+                            Com.Evletro.Common.Page.NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.Lines, _line: Line), true, true);
                         }
                         
                     });

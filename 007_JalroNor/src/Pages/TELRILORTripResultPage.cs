@@ -19,7 +19,7 @@ namespace JalroNor.Pages {
             EvletroToolbarItem evletroToolbarItem2 = new EvletroToolbarItem(I18n.Get("Title_InfoCenter"), ImageHelper.GetIconPath("toolbar_infocenter"), delegate
             {
                 NavigationManager.Instance.SwitchToSection(Com.Evletro.Common.Util.AppConfig.SidebarMenuEntry.INFOCENTER);
-                NavigationManager.Instance.PushAsync(new InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode.INDIVIDUAL_CONNECTION, TripPageController.CurrentOrigin, TripPageController.CurrentDestination), false, false);
+                NavigationManager.Instance.PushAsync(new InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode.Connections, TripPageController.CurrentOrigin, TripPageController.CurrentDestination), false, false);
             });
 
             // The automation id reuses the DepartureResultPage prefix, so UI tests find this

@@ -1,4 +1,3 @@
-using Evletro.Push;
 using System.Threading.Tasks;
 
 using EvletroInfoCenter = Com.Evletro.InfoCenter;

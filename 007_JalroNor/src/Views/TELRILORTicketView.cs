@@ -12,8 +12,6 @@ namespace JalroNor.Views
 	/// </summary>
 	public class TELRILORTicketView : TicketView
 	{
-		private StackLayout _purchaseView;
-
 		protected override void OnBindingContextChanged()
 		{
 			// The binding context must be a TELRILORTicketViewModel, else the cast throws.

@@ -479,7 +479,7 @@ namespace JalroNor.Views
 						{
 							NavigationManager.Instance.CurrentPage.SetSnackbar(
 								I18n.Get("Error_Multiple_Valid_Tickets"),
-								EvletroSnackbar.SnackbarDuration.Long);
+								EvletroSnackbar.SnackbarDuration.LENGTH_LONG);
 						});
 					}
 					return;
@@ -491,7 +491,7 @@ namespace JalroNor.Views
 			{
 				NavigationManager.Instance.CurrentPage.SetSnackbar(
 					I18n.Get("Error_No_Valid_Tickets"),
-					EvletroSnackbar.SnackbarDuration.Long);
+					EvletroSnackbar.SnackbarDuration.LENGTH_LONG);
 			});
 		}
 

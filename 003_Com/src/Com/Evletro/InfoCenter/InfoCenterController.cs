@@ -5,7 +5,7 @@ using Com.Evletro.InfoCenter.Models;
 using Com.Evletro.Push;
 using Com.Evletro.Common.Util.Helpers;
 using Com.Evletro.Companion.Service;
-using Com.Evletro.Common.Util.AppConfig;
+using static Com.Evletro.Common.Util.AppConfig;
 using Com.Evletro.Common.Net;
 using Com.Evletro.Common.Net.MVVMHttp;
 using System;

@@ -507,10 +507,10 @@ namespace Com.Evletro.InfoCenter.ViewModels
 
                 // The trip filter uses the trip's planned departure and arrival as HHmm integers,
                 // e.g. 08:05 parses to 805. The day mask still comes from the switches, and the
-                // arrival stamp is passed as an extra argument.
+                // filter expires at the arrival, in seconds since the Unix epoch.
                 var timeFilters = new[]
                 {
-                    new TimeFilter(int.Parse(DateTimeHelper.GetTimeString(SelectedTrip.PlannedDepartureStamp, "HHmm")),int.Parse(DateTimeHelper.GetTimeString(SelectedTrip.PlannedArrivalStamp, "HHmm")), GetBitmaskForDays(), 4, SelectedTrip.PlannedArrivalStamp)
+                    new TimeFilter(int.Parse(DateTimeHelper.GetTimeString(SelectedTrip.PlannedDepartureStamp, "HHmm")),int.Parse(DateTimeHelper.GetTimeString(SelectedTrip.PlannedArrivalStamp, "HHmm")), GetBitmaskForDays(), 4, (SelectedTrip.PlannedArrivalStamp * TimeSpan.TicksPerMillisecond - DateTime.UnixEpoch.Ticks) / TimeSpan.TicksPerSecond)
                 };
 
                 var connection = new ConnectionOrTrip(originStop, destinationStop, PushKeyHelper.GetTripPushKey(SelectedTrip), name, legs.ToArray(), timeFilters, null, null);
@@ -746,7 +746,7 @@ namespace Com.Evletro.InfoCenter.ViewModels
         {
             return new[]
             {
-                new Push.TimeFilter(FromTime.Hours * 100 + FromTime.Minutes, ToTime.Hours * 100 + ToTime.Minutes, 4, GetBitmaskForDays())
+                new Push.TimeFilter(FromTime.Hours * 100 + FromTime.Minutes, ToTime.Hours * 100 + ToTime.Minutes, GetBitmaskForDays(), 4)
             };
         }
 

@@ -99,9 +99,9 @@ namespace Com.Evletro.InfoCenter.ViewModels
 
         private string GetDurationText()
         {
-            // This subtracts the encoded values directly. The result matches minutes only when
-            // both times fall in the same hour. For example, 730 - 715 = 15, but 800 - 750 = 50.
-            return DateTimeHelper.GetDurationStringFromDurationMin(ConnectionOrTrip.Times[0].To - ConnectionOrTrip.Times[0].From);
+            // The times are HHMM values: 800 - 750 is 10 minutes, not 50.
+            var times = ConnectionOrTrip.Times[0];
+            return DateTimeHelper.GetDurationStringFromDurationMin(times.To / 100 * 60 + times.To % 100 - (times.From / 100 * 60 + times.From % 100));
         }
 
         private string GetDateText()

@@ -21,7 +21,7 @@ namespace Com.Evletro.InfoCenter.Http.Journey
         private long _dateTime;
         private int _intervall;
 
-        public List<InfoCenter.Journey.Journey> Journeys { get; private set; }
+        public List<Com.Evletro.InfoCenter.Http.Journey.Journey> Journeys { get; private set; }
 
         public JourneyRequest(Odv origin, Odv destination, long dateTime, int intervall, IHttpListener listener)
         {
@@ -81,16 +81,16 @@ namespace Com.Evletro.InfoCenter.Http.Journey
                 if (_dateTime < 2400)
                 {
                     url = url + "&itdDate=";
-                    url = url + Helpers.DateTimeHelper.GetTimeString(DateTime.UtcNow.Ticks / TimeSpan.TicksPerMillisecond, "yyyyMMdd");
+                    url = url + Com.Evletro.Common.Util.Helpers.DateTimeHelper.GetTimeString(DateTime.UtcNow.Ticks / TimeSpan.TicksPerMillisecond, "yyyyMMdd");
                     url = url + "&itdTime=";
                     url = url + _dateTime.ToString();
                 }
                 else
                 {
                     url = url + "&itdDate=";
-                    url = url + Helpers.DateTimeHelper.GetTimeString(_dateTime, "yyyyMMdd");
+                    url = url + Com.Evletro.Common.Util.Helpers.DateTimeHelper.GetTimeString(_dateTime, "yyyyMMdd");
                     url = url + "&itdTime=";
-                    url = url + Helpers.DateTimeHelper.GetTimeString(_dateTime, "HHmm");
+                    url = url + Com.Evletro.Common.Util.Helpers.DateTimeHelper.GetTimeString(_dateTime, "HHmm");
                 }
             }
 
@@ -151,7 +151,7 @@ namespace Com.Evletro.InfoCenter.Http.Journey
 
             // Journeys is replaced on each response, so a restart never mixes runs from an earlier
             // reply.
-            Journeys = new List<InfoCenter.Journey.Journey>();
+            Journeys = new List<Com.Evletro.InfoCenter.Http.Journey.Journey>();
 
             try
             {
@@ -160,7 +160,7 @@ namespace Com.Evletro.InfoCenter.Http.Journey
                 foreach (JObject tokenJourney in journeyArray)
                 {
                     //Fahrt
-                    InfoCenter.Journey.Journey journey = new InfoCenter.Journey.Journey();
+                    Com.Evletro.InfoCenter.Http.Journey.Journey journey = new Com.Evletro.InfoCenter.Http.Journey.Journey();
                     JObject journeyjourneyObject = (JObject)tokenJourney;
 
                     //Fahrt Linie

@@ -1,0 +1,54 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Net.Evletro.Common.Http.Base {
+
+	[global::Android.Runtime.Register ("net/evletro/common/http/base/RequestKtor", DoNotGenerateAcw=true)]
+	public abstract class RequestKtor : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("net/evletro/common/http/base/RequestKtor", typeof (RequestKtor));
+
+		internal static new IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected RequestKtor (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		protected abstract string EndPoint {
+			[global::Android.Runtime.Register ("getEndPoint", "()Ljava/lang/String;", "GetGetEndPointHandler")] get;
+		}
+
+		protected abstract string LogTag {
+			[global::Android.Runtime.Register ("getLogTag", "()Ljava/lang/String;", "GetGetLogTagHandler")] get;
+		}
+
+		protected virtual unsafe global::Net.Evletro.Common.Http.Base.HTTPMethodKtor HttpMethod {
+			[global::Android.Runtime.Register ("getHttpMethod", "()Lnet/evletro/common/http/base/HTTPMethodKtor;", "GetGetHttpMethodHandler")]
+			get {
+				const string __id = "getHttpMethod.()Lnet/evletro/common/http/base/HTTPMethodKtor;";
+				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+				return global::Java.Lang.Object.GetObject<global::Net.Evletro.Common.Http.Base.HTTPMethodKtor> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+	}
+}

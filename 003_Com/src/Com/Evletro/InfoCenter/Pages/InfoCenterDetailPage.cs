@@ -11,7 +11,6 @@ using Com.Evletro.Common.Util;
 using Com.Evletro.Common.Views;
 using Com.Evletro.Common.Views.Listviews;
 using Com.Evletro.Common.Views.Listviews.Cells;
-using Com.Evletro.InfoCenter.Controller.Page;
 using Com.Evletro.InfoCenter.PageControllers;
 using Com.Evletro.Resources;
 using Com.Evletro.Common.Views.Effects;
@@ -23,7 +22,6 @@ using Com.Evletro.Common.Commands;
 using Com.Evletro.Common.Page.Svc;
 using Com.Evletro.Companion.Controller.Page;
 using Com.Evletro.Common.Analytics.Tracking.Svc;
-using Com.Evletro.InfoCenter.Controller.Util;
 using Com.Evletro.Common.Analytics.Tracking.Bases;
 using Com.Evletro.Common.Analytics.Tracking.App;
 

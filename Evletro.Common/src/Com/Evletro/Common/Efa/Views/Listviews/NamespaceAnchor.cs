@@ -1,0 +1,8 @@
+// Stands in for the content of Com.Evletro.Common.Efa.Views.Listviews, which callers import but take nothing from; the type only
+// makes the namespace exist.
+namespace Com.Evletro.Common.Efa.Views.Listviews
+{
+    internal static class NamespaceAnchor
+    {
+    }
+}

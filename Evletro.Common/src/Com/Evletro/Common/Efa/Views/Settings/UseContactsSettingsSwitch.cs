@@ -1,0 +1,21 @@
+using Com.Evletro.Common.Util;
+
+namespace Com.Evletro.Common.Efa.Views.Settings
+{
+    /// <summary>
+    /// The rider's consent to use the phone's contacts in the stop search (app setting
+    /// UseContactsConsent, "1" or "0").
+    /// </summary>
+    public class UseContactsSettingsSwitch : SettingsSwitch
+    {
+        public UseContactsSettingsSwitch()
+            : base("UseContactsConsent", Keys.App, AppConfig.Instance.Settings_DefaultUseContactsConsent, "1", "0")
+        {
+        }
+
+        public override ISettingsType Copy()
+        {
+            return new UseContactsSettingsSwitch();
+        }
+    }
+}

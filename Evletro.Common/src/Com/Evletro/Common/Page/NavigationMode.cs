@@ -1,0 +1,8 @@
+namespace Com.Evletro.Common.Page
+{
+    public enum NavigationMode
+    {
+        New,
+        Back
+    }
+}

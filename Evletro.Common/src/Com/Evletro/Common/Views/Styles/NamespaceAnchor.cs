@@ -1,0 +1,8 @@
+// Stands in for the content of Com.Evletro.Common.Views.Styles, which callers import but take nothing from; the type only
+// makes the namespace exist.
+namespace Com.Evletro.Common.Views.Styles
+{
+    internal static class NamespaceAnchor
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using Com.Evletro.Common.Efa.Basic;
+using Com.Evletro.Common.I18n;
+using Com.Evletro.Common.Page;
+using Com.Evletro.Common.Util;
+using Com.Evletro.Companion.Controller.Page;
+using Xamarin.Forms;
+
+namespace Com.Evletro.Companion.Template.Page
+{
+    /// <summary>
+    /// Search of a stop for the usage type of its controller; the chosen stop is left in the
+    /// GlobalDataManager under the usage type and the page closes.
+    /// </summary>
+    public class StopFinderPage : EvletroAnchorPage
+    {
+        protected StopFinderPageController _stopFinderPageController;
+        protected SearchBar _searchBar;
+        protected ListView _resultsView;
+
+        public StopFinderPage(string usageType)
+        {
+            Title = I18n.Get("Title_StopFinder");
+            _stopFinderPageController = new StopFinderPageController(usageType);
+        }
+
+        protected override View CreatePageLayout()
+        {
+            _searchBar = new SearchBar { AutomationId = "StopFinderPage.SearchBar", Placeholder = I18n.Get("StopFinderPage_Placeholder") };
+            var cell = new DataTemplate(typeof(TextCell));
+            cell.SetBinding(TextCell.TextProperty, nameof(Odv.FullName));
+            _resultsView = new ListView { ItemTemplate = cell };
+            _resultsView.ItemTapped += (sender, e) => OnOdvSelected((Odv)e.Item);
+            return new StackLayout { Children = { _searchBar, _resultsView } };
+        }
+
+        protected virtual void OnOdvSelected(Odv odv)
+        {
+            GlobalDataManager.Instance.SetGlobalValue(_stopFinderPageController.UsageType, odv);
+            NavigationManager.Instance.PopAsync();
+        }
+    }
+}

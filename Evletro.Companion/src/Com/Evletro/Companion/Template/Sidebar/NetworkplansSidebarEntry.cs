@@ -1,0 +1,17 @@
+using Com.Evletro.Companion.Pages;
+using static Com.Evletro.Common.Util.AppConfig;
+
+namespace Com.Evletro.Companion.Template.Sidebar
+{
+    public class NetworkplansSidebarEntry : SidebarMenuEntry
+    {
+        public NetworkplansSidebarEntry() : base(NETWORKPLANS, typeof(SectionPage))
+        {
+        }
+
+        public override Xamarin.Forms.Page CreatePage()
+        {
+            return new SectionPage("SidebarMenu_" + Tag);
+        }
+    }
+}

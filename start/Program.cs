@@ -1,0 +1,31 @@
+using System;
+using Xamarin.Forms.Platform.Text;
+
+namespace JalroNor.Start
+{
+    /// <summary>
+    /// The start: the part an Android head project plays on a phone (Forms.Init, the push setup,
+    /// LoadApplication(new App())), with the text screen in place of the native UI.
+    /// </summary>
+    public static class Program
+    {
+        /// <summary>Sets up the platform and the push implementation, creates the app and starts it.</summary>
+        public static App Launch()
+        {
+            Forms.Init();
+            Com.Evletro.Push.Setup.Run();
+            var app = new App();
+            app.SendStart();
+            MainThread.Drain();
+            return app;
+        }
+
+        public static void Main(string[] args)
+        {
+            var app = Launch();
+            new TextScreen(app).Run(Console.In, Console.Out);
+            app.SendSleep();
+            MainThread.Drain(50, 2000);
+        }
+    }
+}

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using Newtonsoft.Json;
 
 namespace Com.Evletro.Common.I18n
 {
@@ -14,6 +16,22 @@ namespace Com.Evletro.Common.I18n
         public static string LANGUAGE { get; set; } = "de";
 
         public static CultureInfo CULTURE { get; set; } = new CultureInfo("de-DE");
+
+        /// <summary>
+        /// Loads the texts of the language from a strings file ({"de": {key: text}, "en": …});
+        /// a language the file lacks falls back to German.
+        /// </summary>
+        public static void Load(Stream strings, string language)
+        {
+            var all = JsonConvert.DeserializeObject<Dictionary<string, Dictionary<string, string>>>(new StreamReader(strings).ReadToEnd());
+            if (!all.ContainsKey(language))
+                language = "de";
+            LANGUAGE = language;
+            CULTURE = new CultureInfo(language);
+            Texts.Clear();
+            foreach (var text in all[language])
+                Texts[text.Key] = text.Value;
+        }
 
         public static bool Has(string key) => key != null && Texts.ContainsKey(key);
 

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Util;
 
@@ -20,15 +21,24 @@ namespace Com.Evletro.Companion.Template
         }
 
         /// <summary>
-        /// Applies the language chosen in the settings; "sys" keeps the one I18n starts with.
+        /// Loads the texts from the app's strings file in the language chosen in the settings
+        /// ("sys": the system's).
         /// </summary>
         public void InitEssentials()
         {
             string language = ProfileManager.Instance.GetAppSetting(AppConfig.Instance.SettingsLanguageKey, SYSTEM_LANGUAGE) as string;
-            if (language != SYSTEM_LANGUAGE)
+            if (language == SYSTEM_LANGUAGE)
             {
-                Common.I18n.I18n.LANGUAGE = language;
-                Common.I18n.I18n.CULTURE = new CultureInfo(language);
+                language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            }
+            var assembly = _app.GetType().Assembly;
+            var name = assembly.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith("strings.json"));
+            if (name != null)
+            {
+                using (var strings = assembly.GetManifestResourceStream(name))
+                {
+                    Common.I18n.I18n.Load(strings, language);
+                }
             }
         }
 

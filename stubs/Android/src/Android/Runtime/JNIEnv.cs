@@ -7,7 +7,7 @@ using Java.Interop;
 namespace Android.Runtime
 {
     [StructLayout(LayoutKind.Explicit)]
-    public struct JValue
+    public partial struct JValue
     {
         [FieldOffset(0)] JniArgumentValue value;
 
@@ -22,7 +22,7 @@ namespace Android.Runtime
         }
     }
 
-    public static class JNIEnv
+    public static partial class JNIEnv
     {
         internal static object Take(IntPtr handle, JniHandleOwnership transfer, Type type)
         {

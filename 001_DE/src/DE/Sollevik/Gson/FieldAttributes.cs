@@ -1,0 +1,25 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace DE.Sollevik.Gson {
+
+	[global::Android.Runtime.Register ("de/sollevik/gson/FieldAttributes", DoNotGenerateAcw=true)]
+	public sealed class FieldAttributes : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("de/sollevik/gson/FieldAttributes", typeof (FieldAttributes));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal FieldAttributes (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

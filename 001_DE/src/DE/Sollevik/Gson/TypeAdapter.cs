@@ -1,0 +1,25 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace DE.Sollevik.Gson {
+
+	[global::Android.Runtime.Register ("de/sollevik/gson/TypeAdapter", DoNotGenerateAcw=true)]
+	public class TypeAdapter : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("de/sollevik/gson/TypeAdapter", typeof (TypeAdapter));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected TypeAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

@@ -4,7 +4,9 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
+using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Util;
+using Com.Evletro.Common.Util.Config;
 using Com.Evletro.Common.Util.Helpers;
 
 namespace Com.Evletro.Common.Http
@@ -42,7 +44,20 @@ namespace Com.Evletro.Common.Http
 
         protected abstract void HandleResponse();
 
-        protected virtual string GenerateAdditionalParameterString() => null;
+        /// <summary>
+        /// The active EFA config's extra parameters for this kind of request: its field
+        /// "&lt;class name&gt;_AdditionalParameters" (StopFinderRequest_AdditionalParameters, ...) for
+        /// the nearest class of this request that has one, else null.
+        /// </summary>
+        protected virtual string GenerateAdditionalParameterString()
+        {
+            for (Type type = GetType(); type != null; type = type.BaseType)
+            {
+                var field = typeof(EfaConfig).GetField(type.Name + "_AdditionalParameters");
+                if (field != null) return field.GetValue(ProfileManager.Instance.GetActiveEfa()) as string;
+            }
+            return null;
+        }
 
         internal virtual HttpContent GenerateContent() => null;
 

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Linq;
+using Com.Evletro.Common.Efa.Basic;
+using Newtonsoft.Json.Linq;
+
+namespace Com.Evletro.Common.Http
+{
+    /// <summary>
+    /// The lines of the network (XML_LINELIST_REQUEST), one per line.
+    /// </summary>
+    public class LineFinderRequest : EfaRequest
+    {
+        public List<Line> Lines { get; private set; }
+
+        public LineFinderRequest(IHttpListener listener)
+        {
+            HttpListener = listener;
+        }
+
+        protected override string GenerateUrl() =>
+            GenerateEfaUrl("XML_LINELIST_REQUEST", "mergeDir=true");
+
+        protected override void HandleResponse()
+        {
+            if (!IsActive) return;
+            Lines = ((JArray)ReadJson()["lineList"]["lines"]).Select(l => ParseLine((JObject)l["mode"])).ToList();
+            HttpListener?.OnResponseReceived(this);
+        }
+    }
+}

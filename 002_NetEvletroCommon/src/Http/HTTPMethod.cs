@@ -33,5 +33,50 @@ namespace Net.Evletro.Common.Http {
 		}
 
 		internal HTTPMethod (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		[Register ("GET")]
+		public static global::Net.Evletro.Common.Http.HTTPMethod Get {
+			get {
+				const string __id = "GET.Lnet/evletro/common/http/HTTPMethod;";
+				var __v = _members.StaticFields.GetObjectValue (__id);
+				return global::Java.Lang.Object.GetObject<global::Net.Evletro.Common.Http.HTTPMethod> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		[Register ("POST")]
+		public static global::Net.Evletro.Common.Http.HTTPMethod Post {
+			get {
+				const string __id = "POST.Lnet/evletro/common/http/HTTPMethod;";
+				var __v = _members.StaticFields.GetObjectValue (__id);
+				return global::Java.Lang.Object.GetObject<global::Net.Evletro.Common.Http.HTTPMethod> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		[Register ("PUT")]
+		public static global::Net.Evletro.Common.Http.HTTPMethod Put {
+			get {
+				const string __id = "PUT.Lnet/evletro/common/http/HTTPMethod;";
+				var __v = _members.StaticFields.GetObjectValue (__id);
+				return global::Java.Lang.Object.GetObject<global::Net.Evletro.Common.Http.HTTPMethod> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		[Register ("PATCH")]
+		public static global::Net.Evletro.Common.Http.HTTPMethod Patch {
+			get {
+				const string __id = "PATCH.Lnet/evletro/common/http/HTTPMethod;";
+				var __v = _members.StaticFields.GetObjectValue (__id);
+				return global::Java.Lang.Object.GetObject<global::Net.Evletro.Common.Http.HTTPMethod> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		[Register ("DELETE")]
+		public static global::Net.Evletro.Common.Http.HTTPMethod Delete {
+			get {
+				const string __id = "DELETE.Lnet/evletro/common/http/HTTPMethod;";
+				var __v = _members.StaticFields.GetObjectValue (__id);
+				return global::Java.Lang.Object.GetObject<global::Net.Evletro.Common.Http.HTTPMethod> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
 	}
 }

@@ -33,5 +33,25 @@ namespace Net.Evletro.Common.Http {
 		}
 
 		internal HTTPStatusCode (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		[Register (".ctor", "(I)V", "")]
+		public unsafe HTTPStatusCode (int code) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+			__args [0] = new JniArgumentValue (code);
+			var __r = _members.InstanceMethods.StartCreateInstance ("(I)V", GetType (), __args);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+			_members.InstanceMethods.FinishCreateInstance ("(I)V", this, __args);
+		}
+
+		public unsafe int Code {
+			[Register ("getCode", "()I", "")]
+			get {
+				return _members.InstanceMethods.InvokeNonvirtualInt32Method ("getCode.()I", this, null);
+			}
+		}
 	}
 }

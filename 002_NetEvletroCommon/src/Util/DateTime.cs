@@ -33,5 +33,25 @@ namespace Net.Evletro.Common.Util {
 		}
 
 		internal DateTime (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		[Register (".ctor", "(J)V", "")]
+		public unsafe DateTime (long millis) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+			__args [0] = new JniArgumentValue (millis);
+			var __r = _members.InstanceMethods.StartCreateInstance ("(J)V", GetType (), __args);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+			_members.InstanceMethods.FinishCreateInstance ("(J)V", this, __args);
+		}
+
+		public unsafe long Millis {
+			[Register ("getMillis", "()J", "")]
+			get {
+				return _members.InstanceMethods.InvokeNonvirtualInt64Method ("getMillis.()J", this, null);
+			}
+		}
 	}
 }

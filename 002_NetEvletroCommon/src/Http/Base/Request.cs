@@ -34,6 +34,38 @@ namespace Net.Evletro.Common.Http.Base {
 
 		protected Request (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
+		static Delegate cb_getEndPoint;
+#pragma warning disable 0169
+		static Delegate GetGetEndPointHandler ()
+		{
+			if (cb_getEndPoint == null)
+				cb_getEndPoint = JNINativeWrapper.CreateDelegate ((_JniMarshal_PP_L) n_GetEndPoint);
+			return cb_getEndPoint;
+		}
+
+		static IntPtr n_GetEndPoint (IntPtr jnienv, IntPtr native__this)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Net.Evletro.Common.Http.Base.Request> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			return JNIEnv.NewString (__this.EndPoint);
+		}
+#pragma warning restore 0169
+
+		static Delegate cb_getLogTag;
+#pragma warning disable 0169
+		static Delegate GetGetLogTagHandler ()
+		{
+			if (cb_getLogTag == null)
+				cb_getLogTag = JNINativeWrapper.CreateDelegate ((_JniMarshal_PP_L) n_GetLogTag);
+			return cb_getLogTag;
+		}
+
+		static IntPtr n_GetLogTag (IntPtr jnienv, IntPtr native__this)
+		{
+			var __this = global::Java.Lang.Object.GetObject<global::Net.Evletro.Common.Http.Base.Request> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			return JNIEnv.NewString (__this.LogTag);
+		}
+#pragma warning restore 0169
+
 		protected abstract string EndPoint {
 			[global::Android.Runtime.Register ("getEndPoint", "()Ljava/lang/String;", "GetGetEndPointHandler")] get;
 		}

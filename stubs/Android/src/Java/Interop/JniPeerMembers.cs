@@ -60,7 +60,7 @@ namespace Java.Interop
         public JniObjectReference PeerReference { get; }
     }
 
-    public class JniPeerMembers
+    public partial class JniPeerMembers
     {
         public JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
         {
@@ -83,7 +83,7 @@ namespace Java.Interop
 
         static JniObjectReference Ref(object value) => new JniObjectReference(Jvm.NewRef(value));
 
-        public sealed unsafe class JniInstanceMethods
+        public sealed unsafe partial class JniInstanceMethods
         {
             readonly JniPeerMembers m;
 
@@ -94,10 +94,10 @@ namespace Java.Interop
 
             static object Call(string id, IJavaPeerable self, JniArgumentValue* args) => Jvm.Call(Jvm.Get(((IJavaObject)self).Handle), null, id, args);
 
-            public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters) => new JniObjectReference(Jvm.Alloc(m.Class));
-            public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) => Call("<init>." + constructorSignature, self, parameters);
+            public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters) => new JniObjectReference(declaringType == m.ManagedPeerType ? Jvm.Alloc(m.Class) : Jvm.AllocAcw(m.Class, declaringType));
+            public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) => Jvm.Call(Jvm.Get(((IJavaObject)self).Handle), Jvm.TypeOf(m.Class), "<init>." + constructorSignature, parameters);
             public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Ref(Call(encodedMember, self, parameters));
-            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Ref(Call(encodedMember, self, parameters));
+            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Ref(Jvm.CallVirtual((Java.Lang.Object)self, encodedMember, parameters));
             public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Ref(Call(encodedMember, self, parameters));
             public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters);
             public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (bool)Call(encodedMember, self, parameters);

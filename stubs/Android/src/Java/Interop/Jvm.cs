@@ -5,8 +5,9 @@
 // a dictionary (java.util.HashMap) or an array. A managed peer created in C# (a Kotlin function
 // handler, a listener) is its own Java object. A JNI id "name.(signature)" reaches the public member
 // of that name whose signature, derived from its C# types, is the same; a getter getX() may be the
-// property x. When Java-side code calls a managed peer, the method registered under that name and
-// signature is called directly.
+// property x, and a '-' of a Kotlin-mangled name is '_'; a call on an instance with a class given
+// is non-virtual. When Java-side code calls a managed peer, the method registered under that name
+// and signature is called directly.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -19,7 +20,7 @@ using Android.Runtime;
 
 namespace Java.Interop
 {
-    internal static class Jvm
+    internal static partial class Jvm
     {
         sealed class JClass
         {
@@ -173,7 +174,7 @@ namespace Java.Interop
             IJavaObject j => Get(j.Handle),
             Array a when a.GetType().GetElementType().IsPrimitive => a.Clone(),
             Array a => a.Cast<object>().Select(ToJava).ToArray(),
-            IDictionary d => d.Cast<DictionaryEntry>().ToDictionary(e => ToJava(e.Key), e => ToJava(e.Value)),
+            IDictionary d => d.Keys.Cast<object>().ToDictionary(ToJava, k => ToJava(d[k])),
             IEnumerable e and not string => e.Cast<object>().Select(ToJava).ToList(),
             _ => v,
         };
@@ -241,7 +242,7 @@ namespace Java.Interop
                 case MethodBase mb:
                     var ps = mb.GetParameters();
                     var a = args.Select((v, i) => Coerce(v, ps[i].ParameterType)).ToArray();
-                    return mb.Invoke(mb.IsStatic ? null : self, BindingFlags.DoNotWrapExceptions, null, a, null);
+                    return mb is MethodInfo { IsVirtual: true } mi && type != self.GetType() ? Nonvirtual(mi, self, a) : mb.Invoke(mb.IsStatic ? null : self, BindingFlags.DoNotWrapExceptions, null, a, null);
                 case PropertyInfo p:
                     return p.GetValue(self);
                 default:
@@ -256,7 +257,7 @@ namespace Java.Interop
                 return t.GetFields(f).FirstOrDefault(x => x.Name == name && Desc(x.FieldType) == sig);
             if (name == "<init>")
                 return t.GetConstructors().FirstOrDefault(c => Sig(c) == sig);
-            return t.GetMethods(f).FirstOrDefault(m => m.Name == name && Sig(m) == sig)
+            return t.GetMethods(f).FirstOrDefault(m => m.Name == name.Replace('-', '_') && Sig(m) == sig)
                 ?? (MemberInfo)(name.StartsWith("get") && sig.StartsWith("()")
                     ? t.GetProperties(f).FirstOrDefault(p => p.Name == char.ToLowerInvariant(name[3]) + name.Substring(4) && "()" + Desc(p.PropertyType) == sig)
                     : null);

@@ -12,7 +12,7 @@ namespace Java.Lang
     }
 
     [Register("java/lang/Object", DoNotGenerateAcw = true)]
-    public class Object : IJavaObject, IJavaPeerable
+    public partial class Object : IJavaObject, IJavaPeerable
     {
         static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Object", typeof(Object));
         IntPtr handle;

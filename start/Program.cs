@@ -5,7 +5,7 @@ namespace JalroNor.Start
 {
     /// <summary>
     /// The start: the part an Android head project plays on a phone (Forms.Init, the push setup,
-    /// LoadApplication(new App())), with the text screen in place of the native UI.
+    /// LoadApplication(new App()), the messaging token), with the text screen in place of the native UI.
     /// </summary>
     public static class Program
     {
@@ -13,9 +13,11 @@ namespace JalroNor.Start
         public static App Launch()
         {
             Forms.Init();
+            MainThread.Busy = () => Com.Evletro.Common.Http.HttpRequest.Running > 0;
             Com.Evletro.Push.Setup.Run();
             var app = new App();
             app.SendStart();
+            FirebaseStandIn.Start();
             MainThread.Drain();
             return app;
         }

@@ -83,10 +83,19 @@ namespace Stubs.Efa
         };
     }
 
+    public class Timetable
+    {
+        public string From { get; set; }
+        public string To { get; set; }
+    }
+
     public class Network
     {
         public List<Stop> Stops { get; set; }
         public List<LineData> Lines { get; set; }
+        /// <summary>The period the timetable is valid in ("yyyy-MM-dd"), given with the line list.</summary>
+        public Timetable Timetable { get; set; }
+        public FareTable Fares { get; set; }
         public List<Course> Courses { get; private set; }
 
         public static Network Load(string path)

@@ -16,6 +16,10 @@ namespace Stubs.Efa
             server.Handlers["XML_LINELIST_REQUEST"] = q => LineList(net, q);
             server.Handlers["XML_JOURNEY_REQUEST"] = q => Journey(net, q);
             server.Handlers["XML_JOURNEYCHECK_REQUEST"] = q => JourneyCheck(net, q);
+            DisruptionRequests.Register(server);
+            StopSequenceRequests.Register(server);
+            TripRequests.Register(server);
+            DepartureRequests.Register(server);
         }
 
         private static JsonArray Array(IEnumerable<JsonNode> nodes) => new JsonArray(nodes.ToArray());
@@ -38,7 +42,9 @@ namespace Stubs.Efa
                 .Where(c => string.IsNullOrEmpty(filter) || c.Line.Number.Equals(filter, StringComparison.OrdinalIgnoreCase)
                     || c.Line.Name.Contains(filter, StringComparison.OrdinalIgnoreCase))
                 .Select(c => (JsonNode)new JsonObject { ["mode"] = c.ModeJson() });
-            return new JsonObject { ["lineList"] = new JsonObject { ["lines"] = Array(lines) } };
+            var list = new JsonObject { ["lines"] = Array(lines) };
+            if (net.Timetable != null) list["validity"] = new JsonObject { ["from"] = net.Timetable.From, ["to"] = net.Timetable.To };
+            return new JsonObject { ["lineList"] = list };
         }
 
         /// <summary>

@@ -62,14 +62,22 @@ namespace Xamarin.Forms.Platform.Text
             SynchronizationContext.SetSynchronizationContext(new Context());
         }
 
+        /// <summary>Set by the host: true while the app waits for work that will come to the queue (a running request).</summary>
+        public static Func<bool> Busy;
+
         public static void Post(Action action) => _queue.Add(action);
 
-        /// <summary>Runs queued work until nothing has arrived for quietMs, or until maxMs passed.</summary>
+        /// <summary>Runs queued work until nothing has arrived for quietMs while not Busy, or until maxMs passed.</summary>
         public static void Drain(int quietMs = 200, int maxMs = 15000)
         {
             var end = DateTime.UtcNow.AddMilliseconds(maxMs);
-            while (DateTime.UtcNow < end && _queue.TryTake(out var action, quietMs))
-                action();
+            while (DateTime.UtcNow < end)
+            {
+                if (_queue.TryTake(out var action, quietMs))
+                    action();
+                else if (Busy?.Invoke() != true)
+                    break;
+            }
         }
 
         /// <summary>Runs queued work until the condition holds or maxMs passed; returns the condition.</summary>

@@ -33,6 +33,7 @@ namespace Xamarin.Forms.Platform.Text
         readonly Application _app;
         readonly List<Target> _targets = new List<Target>();
         Dialog _dialog;
+        Page _shown;
 
         public TextScreen(Application app)
         {
@@ -71,10 +72,21 @@ namespace Xamarin.Forms.Platform.Text
             }
         }
 
+        /// <summary>The page a renderer would show (behind an open sidebar too); it gets Appearing and Disappearing.</summary>
+        static Page Shown(Page page) => page is FlyoutPage flyout ? Shown(flyout.Detail) : page is NavigationPage navigation ? Shown(navigation.CurrentPage) : page;
+
         /// <summary>The current screen as text; also remembers what can be tapped.</summary>
         public string Render()
         {
             MainThread.Drain(50, 2000);
+            var shown = Shown(_app.MainPage?.Navigation.ModalStack.LastOrDefault() ?? _app.MainPage);
+            if (shown != _shown)
+            {
+                (_shown as IPageController)?.SendDisappearing();
+                _shown = shown;
+                (shown as IPageController)?.SendAppearing();
+                MainThread.Drain(50, 2000);
+            }
             _targets.Clear();
             var sb = new StringBuilder();
             if (_dialog != null)
@@ -82,6 +94,7 @@ namespace Xamarin.Forms.Platform.Text
             var page = CurrentPage;
             if (page == null)
                 return sb.Append("(no page)").ToString();
+            page.IsPlatformEnabled = true;
             sb.AppendLine("== " + page.Title + " ==");
             if (page.ToolbarItems.Count > 0)
             {
@@ -142,8 +155,9 @@ namespace Xamarin.Forms.Platform.Text
                     sb.AppendLine(pad + (toggle.IsToggled ? "(on) " : "(off) ") + toggle.AutomationId);
                     return;
                 case TimePicker time:
-                    Add(time.AutomationId);
-                    sb.AppendLine(pad + "<" + time.AutomationId + ": " + time.Time.ToString(@"hh\:mm") + ">");
+                    var timeName = time.AutomationId ?? (time.Parent as Layout<View>)?.Children.TakeWhile(c => c != time).OfType<Label>().LastOrDefault()?.Text;
+                    Add(timeName);
+                    sb.AppendLine(pad + "<" + timeName + ": " + time.Time.ToString(@"hh\:mm") + ">");
                     return;
                 case DatePicker date:
                     Add(date.AutomationId);
@@ -226,12 +240,13 @@ namespace Xamarin.Forms.Platform.Text
             return cell;
         }
 
-        Target Find(string name)
+        Target Find(string name, bool field = false)
         {
             Render();
-            return _targets.FirstOrDefault(t => string.Equals(t.Element.AutomationId, name, StringComparison.OrdinalIgnoreCase))
-                ?? _targets.FirstOrDefault(t => string.Equals(t.Text, name, StringComparison.OrdinalIgnoreCase))
-                ?? _targets.FirstOrDefault(t => t.Text != null && t.Text.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0);
+            var targets = _targets.Where(t => !field || !(t.Element is Label)).ToList();
+            return targets.FirstOrDefault(t => string.Equals(t.Element.AutomationId, name, StringComparison.OrdinalIgnoreCase))
+                ?? targets.FirstOrDefault(t => string.Equals(t.Text, name, StringComparison.OrdinalIgnoreCase))
+                ?? targets.FirstOrDefault(t => t.Text != null && t.Text.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0);
         }
 
         /// <summary>Taps what shows the text or automation id; false when nothing matches.</summary>
@@ -282,7 +297,7 @@ namespace Xamarin.Forms.Platform.Text
         /// <summary>Types into a field (entry, search bar, time or date picker, picker).</summary>
         public bool Type(string name, string text)
         {
-            var target = Find(name);
+            var target = Find(name, true);
             switch (target?.Element)
             {
                 case Entry entry: entry.Text = text; ((IEntryController)entry).SendCompleted(); break;

@@ -11,5 +11,10 @@ namespace Evletro.Common.Ticketing
         /// Shows the ticket's product (its purchase screen).
         /// </summary>
         public abstract void ShowProduct(Ticket ticket, object parameter);
+
+        /// <summary>
+        /// The SDK's ticket shop, the page of the ticket shop section.
+        /// </summary>
+        public abstract Xamarin.Forms.Page CreateShopPage();
     }
 }

@@ -44,7 +44,7 @@ namespace Evletro.Companion.Views
             _line = line;
             _stops = stops;
             LineIcon.Source = ImageHelper.GetLineImageSource(line);
-            LineDescription.Text = line.Number + " " + line.DestinationText;
+            LineDescription.Text = (line.Name ?? line.Number) + " → " + line.DestinationText;
             _showOnMapView.IsVisible = stops.Count > 0;
         }
 

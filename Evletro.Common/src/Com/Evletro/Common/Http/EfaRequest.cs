@@ -2,6 +2,7 @@ using System.IO;
 using System.Text;
 using System.Web;
 using Com.Evletro.Common.Efa.Basic;
+using Com.Evletro.Common.Efa.Views.Settings;
 using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Util.Config;
 using Newtonsoft.Json.Linq;
@@ -15,14 +16,16 @@ namespace Com.Evletro.Common.Http
     public abstract class EfaRequest : HttpGetRequest
     {
         /// <summary>
-        /// The active EFA's base URL, the request name, language, JSON output, the given parameters
-        /// and the config's additional ones.
+        /// The active EFA's base URL, the request name, language, JSON output, the given parameters,
+        /// the rider's EFA settings and the config's additional ones.
         /// </summary>
         protected string GenerateEfaUrl(string requestName, string parameters)
         {
             EfaConfig efa = ProfileManager.Instance.GetActiveEfa();
             string url = efa.BaseUrl.TrimEnd('/') + "/" + requestName + "?" + efa.GetLanguageParameter(true) + "&outputFormat=JSON";
             if (!string.IsNullOrEmpty(parameters)) url += "&" + parameters;
+            string settings = SettingsHelper.GetEfaParameterString();
+            if (settings.Length > 0) url += "&" + settings;
             string additional = GenerateAdditionalParameterString();
             if (!string.IsNullOrEmpty(additional)) url += "&" + additional;
             return url;

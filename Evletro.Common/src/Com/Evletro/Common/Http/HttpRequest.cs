@@ -34,6 +34,13 @@ namespace Com.Evletro.Common.Http
         /// </summary>
         public bool IsActive { get; private set; }
 
+        /// <summary>
+        /// The number of requests whose answer has not yet been handed to the main thread.
+        /// </summary>
+        public static int Running => _running;
+
+        private static int _running;
+
         public bool IsNoCache { get; set; }
 
         public int HttpStatusCode { get; private set; }
@@ -84,6 +91,7 @@ namespace Com.Evletro.Common.Http
             {
                 message.Headers.CacheControl = new CacheControlHeaderValue { NoCache = true };
             }
+            Interlocked.Increment(ref _running);
             Task.Run(() => Send(message, cancellation));
         }
 
@@ -123,6 +131,7 @@ namespace Com.Evletro.Common.Http
                 EvletroLogger.w("HttpRequest " + message.RequestUri + ": " + e.Message);
             }
             MainThreadHelper.InvokeOnMainThread(() => Deliver(cancellation, status, body));
+            Interlocked.Decrement(ref _running);
         }
 
         private void Deliver(CancellationTokenSource cancellation, int status, byte[] body)

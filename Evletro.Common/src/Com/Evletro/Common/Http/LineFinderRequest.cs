@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Com.Evletro.Common.Efa.Basic;
@@ -12,6 +13,11 @@ namespace Com.Evletro.Common.Http
     {
         public List<Line> Lines { get; private set; }
 
+        /// <summary>
+        /// The period the timetable of the lines is valid in; null when the EFA gives none.
+        /// </summary>
+        public DateTime[] Validity { get; private set; }
+
         public LineFinderRequest(IHttpListener listener)
         {
             HttpListener = listener;
@@ -23,7 +29,10 @@ namespace Com.Evletro.Common.Http
         protected override void HandleResponse()
         {
             if (!IsActive) return;
-            Lines = ((JArray)ReadJson()["lineList"]["lines"]).Select(l => ParseLine((JObject)l["mode"])).ToList();
+            var lineList = ReadJson()["lineList"];
+            Lines = ((JArray)lineList["lines"]).Select(l => ParseLine((JObject)l["mode"])).ToList();
+            if (lineList["validity"] is JObject validity)
+                Validity = new[] { (DateTime)validity["from"], (DateTime)validity["to"] };
             HttpListener?.OnResponseReceived(this);
         }
     }

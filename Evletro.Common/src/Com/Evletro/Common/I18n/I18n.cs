@@ -13,6 +13,13 @@ namespace Com.Evletro.Common.I18n
     {
         public static readonly Dictionary<string, string> Texts = new Dictionary<string, string>();
 
+        /// <summary>
+        /// The MessagingCenter message sent after the language was switched at runtime.
+        /// </summary>
+        public const string LANGUAGE_CHANGED = "LanguageChanged";
+
+        private static Dictionary<string, Dictionary<string, string>> _all = new Dictionary<string, Dictionary<string, string>>();
+
         public static string LANGUAGE { get; set; } = "de";
 
         public static CultureInfo CULTURE { get; set; } = new CultureInfo("de-DE");
@@ -23,13 +30,23 @@ namespace Com.Evletro.Common.I18n
         /// </summary>
         public static void Load(Stream strings, string language)
         {
-            var all = JsonConvert.DeserializeObject<Dictionary<string, Dictionary<string, string>>>(new StreamReader(strings).ReadToEnd());
-            if (!all.ContainsKey(language))
+            _all = JsonConvert.DeserializeObject<Dictionary<string, Dictionary<string, string>>>(new StreamReader(strings).ReadToEnd());
+            SetLanguage(language);
+        }
+
+        /// <summary>
+        /// Switches the texts to another language of the loaded file ("sys": the system's).
+        /// </summary>
+        public static void SetLanguage(string language)
+        {
+            if (language == "sys")
+                language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            if (!_all.ContainsKey(language))
                 language = "de";
             LANGUAGE = language;
             CULTURE = new CultureInfo(language);
             Texts.Clear();
-            foreach (var text in all[language])
+            foreach (var text in _all[language])
                 Texts[text.Key] = text.Value;
         }
 

@@ -64,8 +64,27 @@ namespace Com.Evletro.Common.Profile
         public void ClearTripHistory() => Clear(Data.TripHistory);
         public void ClearLastTripResults() => Clear(Data.LastTripResults);
 
+        public List<Line> GetLineHistory() => new List<Line>(Data.LineHistory);
+
+        /// <summary>
+        /// Puts the line first in the line history, once; the last five opened lines are kept.
+        /// </summary>
+        public void AddLineToHistory(Line line)
+        {
+            Data.LineHistory.RemoveAll(l => l.Net == line.Net && l.Branch == line.Branch && l.Id == line.Id);
+            Data.LineHistory.Insert(0, line);
+            if (Data.LineHistory.Count > 5) Data.LineHistory.RemoveAt(5);
+            Save();
+        }
+
         public List<FavouriteOdv> GetFavouriteOdvs() => new List<FavouriteOdv>(Data.FavouriteOdvs);
         public void RemoveFavouriteOdv(FavouriteOdv favourite) => Remove(Data.FavouriteOdvs, favourite);
+
+        public void AddFavouriteOdv(FavouriteOdv favourite)
+        {
+            Data.FavouriteOdvs.Add(favourite);
+            Save();
+        }
 
         public List<FavouriteConnection> GetFavouriteTrips() => new List<FavouriteConnection>(Data.FavouriteTrips);
         public void RemoveFavouriteTrips(FavouriteConnection favourite) => Remove(Data.FavouriteTrips, favourite);
@@ -96,6 +115,7 @@ namespace Com.Evletro.Common.Profile
         public List<FavouriteConnection> FavouriteTrips = new List<FavouriteConnection>();
         public List<FavouriteOdv> FavouriteOdvsPersonalArea = new List<FavouriteOdv>();
         public List<Trip> LastTripResults = new List<Trip>();
+        public List<Line> LineHistory = new List<Line>();
     }
 
     public class FavouriteOdv

@@ -11,7 +11,8 @@ namespace Com.Evletro.Companion.Template
 {
     /// <summary>
     /// The app shell: the sidebar (header and the configured entries) as flyout and the
-    /// NavigationPage of the current section as detail, handed to the NavigationManager.
+    /// NavigationPage of the current section as detail, handed to the NavigationManager. After a
+    /// language switch (I18n.LANGUAGE_CHANGED) it renews the sidebar texts and the current section.
     /// </summary>
     public class MainPage : FlyoutPage
     {
@@ -34,6 +35,16 @@ namespace Com.Evletro.Companion.Template
             };
             flyout.SetDynamicResource(BackgroundColorProperty, "SidebarMenuBackgroundColor");
             Flyout = flyout;
+            MessagingCenter.Subscribe<object>(this, Common.I18n.I18n.LANGUAGE_CHANGED, sender =>
+            {
+                if (Application.Current?.MainPage != this)
+                    return;
+                flyout.Title = Common.I18n.I18n.Get("SidebarMenu");
+                entries.ItemsSource = null;
+                entries.ItemsSource = AppConfig.Instance.SidebarMenu_Entries;
+                var root = NavigationManager.Instance.NavigationPage?.RootPage?.GetType();
+                SwitchToSection(AppConfig.Instance.SidebarMenu_Entries.FirstOrDefault(e => e.PageType == root)?.Tag);
+            });
 
             string tag = ProfileManager.Instance.GetAppSetting(SettingsPickerOpeningPages.SETTINGS_KEY, AppConfig.Instance.OpeningScreenFirstAppStart) as string;
             if (tag == SidebarMenuEntry.LASTUSED)

@@ -32,8 +32,16 @@ namespace Com.Evletro.Companion.Views
             set
             {
                 _ignoreEfaSettings = value;
-                _label.Text = GetChangedSettingsText(true, value);
+                Update();
             }
+        }
+
+        /// <summary>
+        /// Reads the settings again.
+        /// </summary>
+        public void Update()
+        {
+            _label.Text = GetChangedSettingsText(true, _ignoreEfaSettings);
         }
 
         public Color TextColor

@@ -4,9 +4,14 @@ using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.I18n;
 using Com.Evletro.Common.Page;
 using Com.Evletro.Common.Util.Helpers;
+using Com.Evletro.Common.Util;
 using Com.Evletro.Common.Views;
+using Com.Evletro.Companion.Controller.Page;
+using Com.Evletro.Companion.Efa.Views.Departures;
 using Com.Evletro.Companion.Efa.Views.Settings;
+using Com.Evletro.Companion.Template.Page;
 using Com.Evletro.Companion.Util;
+using Com.Evletro.Companion.ViewModels.Departures;
 using Xamarin.Forms;
 
 namespace Com.Evletro.Companion.Views
@@ -15,7 +20,8 @@ namespace Com.Evletro.Companion.Views
     /// Header of a departure page: the departure point, the changed settings and the row of
     /// transport-mode filters, or the compact summary of them with an edit button. Each part is
     /// built by a virtual, in the order InitChangedSettingsView, CreateSummaryLayoutViews,
-    /// GetDepartureHeaderView.
+    /// GetDepartureHeaderView. The departure point field opens the stop finder; the page fills in the
+    /// departure point, the mot filters and the lines.
     /// </summary>
     public class DeparturePageHeaderView : ContentView
     {
@@ -49,7 +55,12 @@ namespace Com.Evletro.Companion.Views
         /// <summary>
         /// The lines at the departure point, which the line filter page offers.
         /// </summary>
-        protected List<Line> LinesList { get; set; } = new List<Line>();
+        public List<Line> LinesList { get; set; } = new List<Line>();
+
+        /// <summary>
+        /// A mot filter was switched on or off.
+        /// </summary>
+        public event EventHandler MotFilterChanged;
 
         public DeparturePageHeaderView(DeparturePageType departurePageType, bool enableDepartureFilterLayout)
         {
@@ -61,6 +72,60 @@ namespace Com.Evletro.Companion.Views
             _summaryView = GetSummaryView();
             _summaryView.IsVisible = false;
             Content = new StackLayout { Spacing = 0, Children = { _headerView, _summaryView } };
+            SetMotFilters(false, new List<DepartureMotFilterViewModel>());
+        }
+
+        public void SetDeparturePoint(Odv odv)
+        {
+            _departurePointView.Entry.Text = odv?.FullName;
+            _departurePoint.Text = odv?.FullName;
+            _dateTime.Text = DateTimeHelper.GetDateString(DateTimeHelper.Now());
+        }
+
+        /// <summary>
+        /// The loading indicator while loading, else one DepartureFilterView a filter; nothing
+        /// without mot filters in the config.
+        /// </summary>
+        public void SetMotFilters(bool loading, List<DepartureMotFilterViewModel> filters)
+        {
+            if (DepartureFilterLayout == null || !HasDepartureMotFilter())
+                return;
+            _activityIndicator.IsVisible = loading;
+            DepartureFilterLayout.IsVisible = !loading;
+            DepartureFilterLayout.Children.Clear();
+            foreach (var filter in filters)
+            {
+                var filterView = DepartureFilterView.CreateInstance();
+                filterView.BindingContext = filter;
+                filterView.Content?.SetAutomationProperties(_departurePageType + ".DepartureFilter.Mot" + filter.Mot, I18n.Get("Settings_inclMOT_" + filter.Mot));
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += (sender, e) =>
+                {
+                    filter.IsActive = !filter.IsActive;
+                    MotFilterChanged?.Invoke(this, EventArgs.Empty);
+                };
+                filterView.GestureRecognizers.Add(tap);
+                DepartureFilterLayout.Children.Add(filterView);
+            }
+        }
+
+        /// <summary>
+        /// Reads the changed settings again.
+        /// </summary>
+        public void UpdateChangedSettings()
+        {
+            ChangedSettingsView.Update();
+            _changedSettings.Text = ChangedSettingsView.GetChangedSettingsText(false, true);
+            _changedSettings.IsVisible = _changedSettingsLabel.IsVisible = _changedSettings.Text != "";
+        }
+
+        /// <summary>
+        /// Shows the compact summary instead of the header (while the departures are scrolled).
+        /// </summary>
+        public void SetCollapsed(bool collapsed)
+        {
+            _headerView.IsVisible = !collapsed;
+            _summaryView.IsVisible = collapsed;
         }
 
         protected virtual void InitChangedSettingsView()
@@ -127,7 +192,8 @@ namespace Com.Evletro.Companion.Views
         }
 
         /// <summary>
-        /// The input of the departure point; every call returns the same view.
+        /// The input of the departure point; every call returns the same view. A tap opens the
+        /// stop finder.
         /// </summary>
         protected View GetDeparturePointView()
         {
@@ -135,6 +201,10 @@ namespace Com.Evletro.Companion.Views
             {
                 _departurePointView = new OdvInputView { AutomationId = _departurePageType + ".OdvInput.Origin" };
                 _departurePointView.Entry.Placeholder = I18n.Get("OriginLabel");
+                _departurePointView.Entry.InputTransparent = true;
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += (sender, e) => NavigationManager.Instance.PushAsync(new StopFinderPage(DeparturePageController.USAGETYPE_DEPARTURE));
+                _departurePointView.GestureRecognizers.Add(tap);
             }
             return _departurePointView;
         }
@@ -151,8 +221,7 @@ namespace Com.Evletro.Companion.Views
 
         protected void Edit_Tapped(object sender, EventArgs e)
         {
-            _summaryView.IsVisible = false;
-            _headerView.IsVisible = true;
+            SetCollapsed(false);
         }
 
         private View GetSummaryView()

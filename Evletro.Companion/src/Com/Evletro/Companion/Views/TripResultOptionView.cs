@@ -5,8 +5,8 @@ using Xamarin.Forms;
 namespace Com.Evletro.Companion.Views
 {
     /// <summary>
-    /// The handle above the trip results that opens and closes the trip options; its colours
-    /// follow the state.
+    /// The handle above the trip results that opens and closes the trip options (OptionsLayout);
+    /// its colours follow the state, the selected colour marks a closed handle with an option set.
     /// </summary>
     public class TripResultOptionView : ContentView
     {
@@ -27,6 +27,20 @@ namespace Com.Evletro.Companion.Views
 
         public bool IsOpened { get; private set; }
 
+        public StackLayout OptionsLayout { get; } = new StackLayout { IsVisible = false };
+
+        public bool IsSelected
+        {
+            get { return _isSelected; }
+            set
+            {
+                _isSelected = value;
+                ApplyColors();
+            }
+        }
+
+        private bool _isSelected;
+
         public TripResultOptionView()
         {
             _label = new Label
@@ -36,14 +50,15 @@ namespace Com.Evletro.Companion.Views
                 HorizontalTextAlignment = TextAlignment.Center,
                 Margin = new Thickness(8)
             };
-            Content = _label;
+            Content = new StackLayout { Spacing = 0, Children = { _label, OptionsLayout } };
             var tap = new TapGestureRecognizer();
             tap.Tapped += (sender, e) =>
             {
                 IsOpened = !IsOpened;
+                OptionsLayout.IsVisible = IsOpened;
                 ApplyColors();
             };
-            GestureRecognizers.Add(tap);
+            _label.GestureRecognizers.Add(tap);
             SetColors();
             ApplyColors();
         }
@@ -60,7 +75,7 @@ namespace Com.Evletro.Companion.Views
         private void ApplyColors()
         {
             BackgroundColor = IsOpened ? OpenedBackgroundColor : ClosedBackgroundColor;
-            _label.TextColor = IsOpened ? OpenedForegroundColor : ClosedForegroundColor;
+            _label.TextColor = IsOpened ? OpenedForegroundColor : IsSelected ? SelectedForegroundColor : ClosedForegroundColor;
         }
     }
 }

@@ -14,6 +14,11 @@ namespace Evletro.Companion.Controller.Page
     {
         public static Type TEMPLATE_TYPE = typeof(SeasonTicketPageController);
 
+        /// <summary>
+        /// The app setting that holds the Id of the main season ticket.
+        /// </summary>
+        public const string MAIN_SEASON_TICKET_KEY = "MainSeasonTicket";
+
         public static SeasonTicketPageController CreateInstance()
         {
             return (SeasonTicketPageController)Activator.CreateInstance(TEMPLATE_TYPE);

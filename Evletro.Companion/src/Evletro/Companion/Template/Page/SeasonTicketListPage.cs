@@ -3,6 +3,7 @@ using Com.Evletro.Common.Commands;
 using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.I18n;
 using Com.Evletro.Common.Page;
+using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Views;
 using Com.Evletro.Companion.ViewModels.Ticketing;
 using Evletro.Companion.Controller.Page;
@@ -12,7 +13,8 @@ namespace Evletro.Companion.Template.Page
 {
     /// <summary>
     /// The season tickets: InitLayout builds the page into _rootLayout and sets
-    /// _mainSectionStackLayout, which gets a row per ticket whenever the controller loaded them.
+    /// _mainSectionStackLayout, which gets a row per ticket whenever the controller loaded them; a
+    /// tap on one makes it the main season ticket.
     /// </summary>
     public class SeasonTicketListPage : EvletroAnchorPage, PageControllerListener
     {
@@ -65,18 +67,32 @@ namespace Evletro.Companion.Template.Page
             _seasonTicketPageController.LoadSeasonTickets();
         }
 
+        /// <summary>
+        /// Makes the ticket the main season ticket and goes back to the page that opened the list.
+        /// </summary>
+        private void OnSeasonTicketSelected(SeasonTicket ticket)
+        {
+            ProfileManager.Instance.AddAppSetting(SeasonTicketPageController.MAIN_SEASON_TICKET_KEY, ticket.Id);
+            NavigationManager.Instance.PopAsync();
+        }
+
         public virtual void OnCommandTriggered(PageController source, EvletroCommand cmd)
         {
             if (cmd.CommandAction.Equals(EvletroCommandAction.UPDATE))
             {
                 _mainSectionStackLayout.Children.Clear();
+                object main = ProfileManager.Instance.GetAppSetting(SeasonTicketPageController.MAIN_SEASON_TICKET_KEY);
                 foreach (SeasonTicket ticket in _seasonTicketPageController.SeasonTickets)
                 {
-                    _mainSectionStackLayout.Children.Add(new Label
+                    var row = new Label
                     {
-                        Text = new SeasonTicketViewModel(ticket).TicketName,
+                        Text = new SeasonTicketViewModel(ticket).TicketName + (ticket.Id.Equals(main) ? " (" + I18n.Get("Seasonticket_selected") + ")" : ""),
                         Margin = EvletroThickness.Thickness(16, 4)
-                    });
+                    };
+                    var tap = new TapGestureRecognizer();
+                    tap.Tapped += (sender, e) => OnSeasonTicketSelected(ticket);
+                    row.GestureRecognizers.Add(tap);
+                    _mainSectionStackLayout.Children.Add(row);
                 }
             }
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Com.Evletro.Common.Efa.Basic
@@ -14,6 +15,15 @@ namespace Com.Evletro.Common.Efa.Basic
         /// "low", "normal"; any other value counts as high.
         /// </summary>
         public string Priority { get; set; } = "normal";
+
+        public string Text { get; set; }
+        public DateTime ValidFrom { get; set; }
+        public DateTime ValidTo { get; set; }
+
+        /// <summary>
+        /// The lines the note concerns, as the EFA gives them (a line may come once per direction).
+        /// </summary>
+        public List<Line> Lines { get; set; } = new List<Line>();
 
         /// <summary>
         /// Line keys ("Net:BranchId") and stop ids the note concerns.

@@ -36,6 +36,8 @@ namespace Com.Evletro.Common.Efa.Basic
         public Line Line { get; set; }
         public Odv Origin { get; set; }
         public Odv Destination { get; set; }
+        public long PlannedDepartureStamp { get; set; }
+        public long PlannedArrivalStamp { get; set; }
         public bool IsPublicTransport { get; set; }
         public List<Odv> PassedStops { get; set; } = new List<Odv>();
     }
@@ -43,7 +45,15 @@ namespace Com.Evletro.Common.Efa.Basic
     public class Departure
     {
         public Line Line { get; set; }
+        public Odv Stop { get; set; }
+        public string Platform { get; set; }
         public long PlannedDepartureTime { get; set; }
+
+        /// <summary>
+        /// 0 when the EFA gave no realtime for it.
+        /// </summary>
+        public long RealtimeDepartureTime { get; set; }
+        public List<Note> Notes { get; set; } = new List<Note>();
     }
 
     public class RelationKey

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.I18n;
 using Com.Evletro.Common.Page;
@@ -49,21 +50,34 @@ namespace Com.Evletro.Companion.Template.Page
 
         protected List<EvletroToolbarItem> _toolbarItems;
 
+        /// <summary>
+        /// Stands in for the map (no map renderer here): it lists what the map shows.
+        /// </summary>
+        protected StackLayout _mapView;
+
+        protected List<Odv> _stops = new List<Odv>();
+
         public MapDetailPage(Departure departure) : this(departure.Line, null)
         {
         }
 
         public MapDetailPage(Odv parkingObject) : this()
         {
+            ShowOnMap(new[] { parkingObject.FullName });
         }
 
         public MapDetailPage(List<RelationKey> relKeys, RelationKey selectedRelKey) : this()
         {
+            ShowOnMap(relKeys.Select(k => k.Key));
         }
 
+        /// <summary>
+        /// The trip's legs, each with its line when it is one of public transport.
+        /// </summary>
         public MapDetailPage(Trip trip, List<TripViewModel> tripViewModels, Line excludedLine = null, bool enableTripPageFeatures = true) : this()
         {
             Trip = trip;
+            ShowOnMap(trip.PartialTrips.Select(p => (p.IsPublicTransport ? p.Line.Name + ": " : "") + p.Origin.FullName + " → " + p.Destination.FullName));
         }
 
         public MapDetailPage(Odv odv, Line line, List<Odv> stops) : this(line, stops)
@@ -73,6 +87,8 @@ namespace Com.Evletro.Companion.Template.Page
         public MapDetailPage(Line line, List<Odv> stops) : this()
         {
             Line = line;
+            _stops = stops ?? _stops;
+            ShowOnMap(new[] { line.Name ?? line.Number }.Concat(_stops.Select(s => s.FullName)));
         }
 
         private MapDetailPage()
@@ -87,7 +103,14 @@ namespace Com.Evletro.Companion.Template.Page
 
         protected override View CreatePageLayout()
         {
-            return new StackLayout();
+            _mapView = new StackLayout { AutomationId = "MapDetailPage.Map" };
+            return new ScrollView { Content = _mapView };
+        }
+
+        protected void ShowOnMap(IEnumerable<string> items)
+        {
+            foreach (var item in items)
+                _mapView.Children.Add(new Label { Text = item });
         }
 
         /// <summary>

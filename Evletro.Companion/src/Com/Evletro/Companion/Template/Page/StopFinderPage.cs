@@ -8,8 +8,9 @@ using Xamarin.Forms;
 namespace Com.Evletro.Companion.Template.Page
 {
     /// <summary>
-    /// Search of a stop for the usage type of its controller; the chosen stop is left in the
-    /// GlobalDataManager under the usage type and the page closes.
+    /// Search of a stop for the usage type of its controller: the stops matching the typed text
+    /// are listed; the chosen stop is left in the GlobalDataManager under the usage type and the
+    /// page closes.
     /// </summary>
     public class StopFinderPage : EvletroAnchorPage
     {
@@ -21,6 +22,8 @@ namespace Com.Evletro.Companion.Template.Page
         {
             Title = I18n.Get("Title_StopFinder");
             _stopFinderPageController = new StopFinderPageController(usageType);
+            _resultsView.ItemsSource = _stopFinderPageController.Odvs;
+            _searchBar.SearchButtonPressed += (sender, e) => _stopFinderPageController.Search(_searchBar.Text);
         }
 
         protected override View CreatePageLayout()

@@ -1,10 +1,12 @@
+using System.Collections.Generic;
 using Com.Evletro.Common.Efa.Basic;
+using Com.Evletro.Common.Util;
 using Com.Evletro.Common.ViewModels;
 
 namespace Com.Evletro.Companion.ViewModels.Disruption
 {
     /// <summary>
-    /// A line of the disruption list.
+    /// A line of the disruption list with the disruptions that concern it.
     /// </summary>
     public class DisruptionLineViewModel : ViewModel
     {
@@ -15,6 +17,11 @@ namespace Com.Evletro.Companion.ViewModels.Disruption
 
         public Line Line { get; }
 
-        public int MotTypeOrCode => Line.MotTypeOrCode;
+        public List<Note> Disruptions { get; } = new List<Note>();
+
+        /// <summary>
+        /// The line's means of transport as shown: merged through MotMerge_General (6 shown as 5).
+        /// </summary>
+        public int MotTypeOrCode => AppConfig.Instance.MotMerge_General.TryGetValue(Line.MotTypeOrCode, out int mot) ? mot : Line.MotTypeOrCode;
     }
 }

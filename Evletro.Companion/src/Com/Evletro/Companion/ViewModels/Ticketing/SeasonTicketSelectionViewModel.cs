@@ -16,6 +16,6 @@ namespace Com.Evletro.Companion.ViewModels.Ticketing
 
         public SeasonTicket SelectedSeasonTicket { get; }
 
-        public string SelectionText => SelectedSeasonTicket?.Name ?? I18n.Get("SeasonTicketSelection_NoneSelected");
+        public string SelectionText => SelectedSeasonTicket != null ? I18n.Get("Seasonticket") + ": " + SelectedSeasonTicket.Name : I18n.Get("SeasonTicketSelection_NoneSelected");
     }
 }

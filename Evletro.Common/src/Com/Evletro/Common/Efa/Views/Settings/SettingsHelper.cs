@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Com.Evletro.Common.Profile;
@@ -39,6 +40,26 @@ namespace Com.Evletro.Common.Efa.Views.Settings
             if (setting.Type == Keys.Efa ? ignoreEfaSetting : appSettingsWhiteList != null && !appSettingsWhiteList.Contains(setting.Key))
                 return null;
             return text;
+        }
+
+        /// <summary>
+        /// The EFA settings of the settings page as request parameters ("key=value&amp;..."), each
+        /// with its value (its default until changed; its off value under a switch that is off).
+        /// </summary>
+        public static string GetEfaParameterString()
+        {
+            var parameters = new Dictionary<string, string>();
+            foreach (var item in AppConfig.Instance.Settings.SelectMany(group => group.Items))
+                AddEfaParameter(item, parameters, true);
+            return string.Join("&", parameters.Select(p => p.Key + "=" + Uri.EscapeDataString(p.Value ?? "")));
+        }
+
+        internal static void AddEfaParameter(ISettingsType item, Dictionary<string, string> parameters, bool applies)
+        {
+            if (item is SettingsSwitch settingsSwitch)
+                settingsSwitch.AddEfaParameters(parameters, applies);
+            else if (item is SettingsPicker picker && picker.Type == Keys.Efa)
+                parameters[picker.Key] = picker.Value;
         }
 
         public static List<KeyValuePair<string, string>> GetOpeningPages(List<string> tags)
@@ -96,6 +117,13 @@ namespace Com.Evletro.Common.Efa.Views.Settings
                 base.Store(value);
                 foreach (var mot in _motSetting.CombinedMots)
                     SetValue("inclMOT_" + mot, Type, value);
+            }
+
+            internal override void AddEfaParameters(Dictionary<string, string> parameters, bool applies)
+            {
+                base.AddEfaParameters(parameters, applies);
+                foreach (var mot in _motSetting.CombinedMots)
+                    parameters["inclMOT_" + mot] = parameters[Key];
             }
 
             public override ISettingsType Copy()

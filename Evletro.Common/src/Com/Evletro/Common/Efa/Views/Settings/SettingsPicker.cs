@@ -37,8 +37,7 @@ namespace Com.Evletro.Common.Efa.Views.Settings
             set
             {
                 SettingsHelper.SetValue(Key, Type, value);
-                if (_picker != null)
-                    _picker.SelectedIndex = IndexOf(value);
+                ShowValue();
             }
         }
 
@@ -60,7 +59,7 @@ namespace Com.Evletro.Common.Efa.Views.Settings
             _picker.SelectedIndexChanged += (sender, e) =>
             {
                 if (_picker.SelectedIndex >= 0 && _items[_picker.SelectedIndex].Key != Value)
-                    Value = _items[_picker.SelectedIndex].Key;
+                    Choose(_items[_picker.SelectedIndex].Key);
             };
 
             var grid = new Grid { Padding = new Thickness(16, 8), IsVisible = !_isHidden };
@@ -70,6 +69,23 @@ namespace Com.Evletro.Common.Efa.Views.Settings
             grid.Children.Add(_picker, 1, 0);
             _view = grid;
             return grid;
+        }
+
+        /// <summary>
+        /// The rider picked the value; stores it.
+        /// </summary>
+        protected virtual void Choose(string value)
+        {
+            Value = value;
+        }
+
+        /// <summary>
+        /// Shows the stored value again, e.g. after a choice was not taken.
+        /// </summary>
+        protected void ShowValue()
+        {
+            if (_picker != null)
+                _picker.SelectedIndex = IndexOf(Value);
         }
 
         public void SetToDefaultValue()
@@ -87,7 +103,7 @@ namespace Com.Evletro.Common.Efa.Views.Settings
             return new SettingsPicker(Key, Type, _items, DefaultValue);
         }
 
-        public string GetChangedSettingAsString(bool ignoreEfaSetting, List<string> appSettingsWhiteList)
+        public virtual string GetChangedSettingAsString(bool ignoreEfaSetting, List<string> appSettingsWhiteList)
         {
             int index = IndexOf(Value);
             string text = Text + ": " + (index < 0 ? Value : I18n.I18n.Get(_items[index].Value));

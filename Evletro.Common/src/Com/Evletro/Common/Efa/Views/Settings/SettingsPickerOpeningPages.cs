@@ -16,6 +16,14 @@ namespace Com.Evletro.Common.Efa.Views.Settings
         {
         }
 
+        /// <summary>
+        /// Changes no search result, so it is no changed setting.
+        /// </summary>
+        public override string GetChangedSettingAsString(bool ignoreEfaSetting, List<string> appSettingsWhiteList)
+        {
+            return null;
+        }
+
         public override ISettingsType Copy()
         {
             return new SettingsPickerOpeningPages(_items, DefaultValue);

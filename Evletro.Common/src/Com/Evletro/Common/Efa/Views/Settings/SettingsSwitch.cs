@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Com.Evletro.Common.Util;
 using Xamarin.Forms;
 
 namespace Com.Evletro.Common.Efa.Views.Settings
@@ -48,6 +49,12 @@ namespace Com.Evletro.Common.Efa.Views.Settings
         protected virtual void Store(string value)
         {
             SettingsHelper.SetValue(Key, Type, value);
+        }
+
+        internal virtual void AddEfaParameters(Dictionary<string, string> parameters, bool applies)
+        {
+            if (Type == Keys.Efa)
+                parameters[Key] = applies ? Value : _offValue;
         }
 
         protected string Text => I18n.I18n.Get("Settings_" + Key);

@@ -25,6 +25,12 @@ namespace Com.Evletro.Common.Efa.Views.Settings
                 _childLayout.IsVisible = value == _onValue;
         }
 
+        internal override void AddEfaParameters(Dictionary<string, string> parameters, bool applies)
+        {
+            base.AddEfaParameters(parameters, applies);
+            _children.ForEach(child => SettingsHelper.AddEfaParameter(child, parameters, applies && IsOn));
+        }
+
         public override View GetView()
         {
             var layout = new StackLayout { Spacing = 0, IsVisible = !IsHidden };

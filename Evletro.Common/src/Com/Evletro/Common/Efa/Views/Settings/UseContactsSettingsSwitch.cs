@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Com.Evletro.Common.Util;
 
 namespace Com.Evletro.Common.Efa.Views.Settings
@@ -11,6 +12,14 @@ namespace Com.Evletro.Common.Efa.Views.Settings
         public UseContactsSettingsSwitch()
             : base("UseContactsConsent", Keys.App, AppConfig.Instance.Settings_DefaultUseContactsConsent, "1", "0")
         {
+        }
+
+        /// <summary>
+        /// Changes no search result, so it is no changed setting.
+        /// </summary>
+        public override string GetChangedSettingAsString(bool ignoreEfaSetting, List<string> appSettingsWhiteList)
+        {
+            return null;
         }
 
         public override ISettingsType Copy()

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.I18n;
 using Com.Evletro.Common.Page;
 using Com.Evletro.Common.Util;
+using Com.Evletro.Common.Util.Helpers;
 using Com.Evletro.Companion.Template.Page;
 using Com.Evletro.Companion.ViewModels.Departures;
 using Xamarin.Forms;
@@ -11,8 +13,8 @@ using Xamarin.Forms;
 namespace Com.Evletro.Companion.Efa.Views.Departures
 {
     /// <summary>
-    /// Header of a departure's detail: the departure, the notes of its line (if any) and the
-    /// options of its stop. InitContent puts the parts into _headerLayout.
+    /// Header of a departure's detail: the departure, its notes and those of its line (if any) and
+    /// the options of its stop. InitContent puts the parts into _headerLayout.
     /// </summary>
     public class DepartureDetailHeaderView : ContentView
     {
@@ -56,9 +58,10 @@ namespace Com.Evletro.Companion.Efa.Views.Departures
 
         protected View GetDepartureView()
         {
+            var vm = _departureViewModel;
             return new Label
             {
-                Text = _departureViewModel.TimeText + "  " + _departureViewModel.LineNumber + "  " + _departureViewModel.Direction,
+                Text = string.Join("  ", new[] { DateTimeHelper.GetTimeString(_departure.PlannedDepartureTime, "HH:mm"), vm.DelayText, vm.LineNumber, vm.Direction, vm.PlatformText }.Where(t => !string.IsNullOrEmpty(t))),
                 Margin = new Thickness(12, 6)
             };
         }
@@ -93,7 +96,7 @@ namespace Com.Evletro.Companion.Efa.Views.Departures
         private List<Note> GetNotes()
         {
             Line line = _departure.Line;
-            return AddInfoManager.Instance.GetNotesForLineLight(line.Net + ":" + line.Branch + line.Id);
+            return _departure.Notes.Concat(AddInfoManager.Instance.GetNotesForLineLight(line.Net + ":" + line.Branch + line.Id)).ToList();
         }
     }
 }

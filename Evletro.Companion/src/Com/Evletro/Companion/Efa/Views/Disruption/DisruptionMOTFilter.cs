@@ -7,7 +7,7 @@ using Xamarin.Forms;
 namespace Com.Evletro.Companion.Efa.Views.Disruption
 {
     /// <summary>
-    /// Filter of the disruptions by means of transport: active, it keeps the disruptions of the
+    /// Filter of the disruptions by means of transport: active, it hides the lines of the
     /// FilterMOTs. Its icon shows the mode of the key and whether the filter is active.
     /// </summary>
     public class DisruptionMOTFilter : IDisruptionFilter
@@ -50,7 +50,11 @@ namespace Com.Evletro.Companion.Efa.Views.Disruption
             _image.Source = ImageHelper.GetImageSource(GenerateIconName());
             _image.WidthRequest = 32;
             _image.HeightRequest = 32;
-            _image.AutomationId = "DisruptionPage.Image.MotFilter" + _key;
+            if (_image.AutomationId == null)
+            {
+                _image.AutomationId = "DisruptionPage.Image.MotFilter" + _key;
+            }
+            _image.GestureRecognizers.Clear();
             _image.GestureRecognizers.Add(new TapGestureRecognizer { Command = ChangeCommand });
             return _image;
         }

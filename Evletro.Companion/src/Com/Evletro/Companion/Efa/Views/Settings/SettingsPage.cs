@@ -16,14 +16,35 @@ namespace Com.Evletro.Companion.Efa.Views.Settings
             Title = I18n.Get("Title_Settings");
         }
 
+        private StackLayout _layout;
+
         protected override View CreatePageLayout()
         {
-            var layout = new StackLayout();
+            _layout = new StackLayout();
+            Fill();
+            return new ScrollView { Content = _layout };
+        }
+
+        private void Fill()
+        {
+            _layout.Children.Clear();
             foreach (SettingsGroup group in AppConfig.Instance.Settings)
             {
-                layout.Children.Add(group.GetView());
+                _layout.Children.Add(group.GetView());
             }
-            return new ScrollView { Content = layout };
+        }
+
+        /// <summary>
+        /// Back from a screen a row opened (the ticketing sign-in, ...): the rows show their
+        /// values anew.
+        /// </summary>
+        public override void OnNavigatedTo(NavigationMode mode, System.Type previousPageType)
+        {
+            base.OnNavigatedTo(mode, previousPageType);
+            if (mode == NavigationMode.Back)
+            {
+                Fill();
+            }
         }
     }
 }

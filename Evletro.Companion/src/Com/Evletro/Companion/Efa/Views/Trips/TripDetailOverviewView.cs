@@ -9,7 +9,7 @@ namespace Com.Evletro.Companion.Efa.Views.Trips
 {
     /// <summary>
     /// Overview of a trip for its TripDetailOverViewViewModel: times, origin and destination,
-    /// the lines and, if shown, the ticket info.
+    /// the lines and, if shown, the ticket info and the booking hint for an on-demand bus (mot 10).
     /// </summary>
     public class TripDetailOverviewView : ContentView
     {
@@ -33,6 +33,10 @@ namespace Com.Evletro.Companion.Efa.Views.Trips
                 if (viewModel.ShowTicketInfoLayout)
                 {
                     layout.Children.Add(CompanionAppConfig.Instance.Ticketing_Customizer.GetTicketInfoForTripDetailOverview(trip, viewModel.TicketButtonClickedCommand));
+                }
+                if (viewModel.ShowBookingOnDemandLayout && trip.PartialTrips.Exists(p => p.Line?.MotTypeOrCode == 10))
+                {
+                    layout.Children.Add(new Label { Text = Com.Evletro.Common.I18n.I18n.Get("TripDetail_BookingOnDemand") });
                 }
                 Content = layout;
             }

@@ -12,8 +12,7 @@ namespace Stubs.Efa
     {
         public static void Register(EfaServer server)
         {
-            var info = JsonNode.Parse(typeof(Network).Assembly.GetManifestResourceStream("network.json"))["departureInfo"];
-            server.Handlers["XML_DM_REQUEST"] = q => Departures(server.Network, info, q);
+            server.Handlers["XML_DM_REQUEST"] = q => Departures(server.Network, server.Network.DepartureInfo, q);
         }
 
         /// <summary>

@@ -12,8 +12,7 @@ namespace Stubs.Efa
     {
         public static void Register(EfaServer server)
         {
-            var data = JsonNode.Parse(typeof(Network).Assembly.GetManifestResourceStream("network.json"))["disruptions"].AsArray();
-            server.Handlers["XML_ADDINFO_REQUEST"] = q => AddInfo(server.Network, data, q, DateTime.Now);
+            server.Handlers["XML_ADDINFO_REQUEST"] = q => AddInfo(server.Network, server.Network.Disruptions ?? new JsonArray(), q, DateTime.Now);
         }
 
         /// <summary>

@@ -96,6 +96,10 @@ namespace Stubs.Efa
         /// <summary>The period the timetable is valid in ("yyyy-MM-dd"), given with the line list.</summary>
         public Timetable Timetable { get; set; }
         public FareTable Fares { get; set; }
+        /// <summary>Platforms, realtime delays and notes of the departure monitor.</summary>
+        public JsonNode DepartureInfo { get; set; }
+        /// <summary>The traffic notes of the add-info request.</summary>
+        public JsonArray Disruptions { get; set; }
         public List<Course> Courses { get; private set; }
 
         public static Network Load(string path)

@@ -14,7 +14,7 @@ using Xunit;
 namespace JalroNor.Tests
 {
     [Collection("ProfileManager")]
-    public class DepartureTests : IDisposable
+    public class DepartureTests : AppTest
     {
         // A tram and a bus leaving Square every 10 minutes all day, so the next hour has departures at any
         // time of the test; Depot has none.
@@ -26,25 +26,13 @@ namespace JalroNor.Tests
   { ""net"": ""tel"", ""branch"": ""12"", ""lineId"": ""012"", ""project"": ""j"", ""number"": ""12"", ""name"": ""Bus 12"", ""mot"": 5,
     ""first"": ""0005"", ""last"": ""2355"", ""every"": 10, ""stops"": [ { ""id"": ""1"", ""min"": 0 }, { ""id"": ""2"", ""min"": 6 } ] } ] }";
 
-        readonly string _savedDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        readonly string _savedHosts = Environment.GetEnvironmentVariable("EVLETRO_HOSTS");
-        readonly EfaServer _server;
+        public DepartureTests() : base(new EfaServer(NetworkFile())) { }
 
-        public DepartureTests()
+        static string NetworkFile()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "network.json"), Network);
-            _server = new EfaServer(Path.Combine(dir, "network.json"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", "journey-backend.example=http://127.0.0.1:" + _server.Start());
-        }
-
-        public void Dispose()
-        {
-            _server.Stop();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _savedDataHome);
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", _savedHosts);
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, Network);
+            return path;
         }
 
         static string[] Rows(TextScreen screen) =>

@@ -14,25 +14,8 @@ using Xunit;
 namespace JalroNor.Tests
 {
     [Collection("ProfileManager")]
-    public class DisruptionTests : IDisposable
+    public class DisruptionTests : AppTest
     {
-        readonly string _savedDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        readonly string _savedHosts = Environment.GetEnvironmentVariable("EVLETRO_HOSTS");
-        readonly EfaServer _server = new EfaServer();
-
-        public DisruptionTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", "journey-backend.example=http://127.0.0.1:" + _server.Start());
-        }
-
-        public void Dispose()
-        {
-            _server.Stop();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _savedDataHome);
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", _savedHosts);
-        }
-
         // "mot name" of each line shown, from the line icon's id and the name below it.
         static string Shown(TextScreen screen)
         {

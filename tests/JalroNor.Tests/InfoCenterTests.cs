@@ -14,25 +14,14 @@ using Xunit;
 namespace JalroNor.Tests
 {
     [Collection("ProfileManager")]
-    public class InfoCenterTests : IDisposable
+    public class InfoCenterTests : AppTest
     {
-        readonly string _savedDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        readonly string _savedHosts = Environment.GetEnvironmentVariable("EVLETRO_HOSTS");
-        readonly EfaServer _server = new EfaServer();
         TextScreen _screen;
 
-        public InfoCenterTests()
+        public override void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", "journey-backend.example=http://127.0.0.1:" + _server.Start());
-        }
-
-        public void Dispose()
-        {
-            _server.Stop();
             Connectivity.NetworkAccess = NetworkAccess.Internet;
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _savedDataHome);
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", _savedHosts);
+            base.Dispose();
         }
 
         string OpenInfoCenter()

@@ -15,25 +15,13 @@ using Xunit;
 namespace JalroNor.Tests
 {
     [Collection("ProfileManager")]
-    public class LinesTests : IDisposable
+    public class LinesTests : AppTest
     {
-        readonly string _savedDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        readonly string _savedHosts = Environment.GetEnvironmentVariable("EVLETRO_HOSTS");
-        readonly EfaServer _server = new EfaServer();
         readonly string[] _tram1 = { "Jalro, Central Station", "Jalro, Market Square", "Jalro, Town Hall", "Jalro, University", "Jalro, North Park" };
 
         public LinesTests()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", "journey-backend.example=http://127.0.0.1:" + _server.Start());
             GlobalDataManager.Instance.Lines = new List<Line>();
-        }
-
-        public void Dispose()
-        {
-            _server.Stop();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _savedDataHome);
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", _savedHosts);
         }
 
         static string[] Rows(TextScreen screen) =>

@@ -16,19 +16,15 @@ using EfaServer = Stubs.Efa.EfaServer;
 namespace JalroNor.Tests
 {
     [Collection("ProfileManager")]
-    public class TicketTests : IDisposable
+    public class TicketTests : AppTest
     {
-        readonly string _savedDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        readonly string _savedHosts = Environment.GetEnvironmentVariable("EVLETRO_HOSTS");
-        readonly EfaServer _efa = new EfaServer();
         readonly AddOnTicketServer _addOn = new AddOnTicketServer();
         readonly TextScreen _screen;
 
         // Central Station (zone 100) to Harbour (zone 300) at 10:00, on the ticket list of its first trip.
         public TicketTests()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", "journey-backend.example=http://127.0.0.1:" + _efa.Start()
+            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", Environment.GetEnvironmentVariable("EVLETRO_HOSTS")
                 + ",www.transit.example=http://127.0.0.1:" + _addOn.Start());
             _screen = new TextScreen(Program.Launch());
             foreach (var (field, stop) in new[] { ("Von", "Central Station"), ("Nach", "Harbour") })
@@ -44,12 +40,10 @@ namespace JalroNor.Tests
             _screen.Tap("2 Zonen");
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            _efa.Stop();
             _addOn.Stop();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _savedDataHome);
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", _savedHosts);
+            base.Dispose();
         }
 
         bool Shows(string text) => MainThread.RunUntil(() => _screen.Render().Contains(text));

@@ -15,25 +15,9 @@ using Xunit;
 namespace JalroNor.Tests
 {
     [Collection("ProfileManager")]
-    public class TripTests : IDisposable
+    public class TripTests : AppTest
     {
-        readonly string _savedDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        readonly string _savedHosts = Environment.GetEnvironmentVariable("EVLETRO_HOSTS");
-        readonly EfaServer _server = new EfaServer();
         TextScreen _screen;
-
-        public TripTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", "journey-backend.example=http://127.0.0.1:" + _server.Start());
-        }
-
-        public void Dispose()
-        {
-            _server.Stop();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _savedDataHome);
-            Environment.SetEnvironmentVariable("EVLETRO_HOSTS", _savedHosts);
-        }
 
         string Plan(string origin, string destination, string time)
         {

@@ -36,15 +36,4 @@ namespace Xamarin.Essentials
 
         public static Task OpenAsync(string uri) => OpenAsync(new Uri(uri));
     }
-
-    public static class Browser
-    {
-        public static Task<bool> OpenAsync(Uri uri)
-        {
-            Launcher.OpenAsync(uri);
-            return Task.FromResult(true);
-        }
-
-        public static Task<bool> OpenAsync(string uri) => OpenAsync(new Uri(uri));
-    }
 }

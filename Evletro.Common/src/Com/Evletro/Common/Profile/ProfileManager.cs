@@ -35,11 +35,6 @@ namespace Com.Evletro.Common.Profile
             Save();
         }
 
-        public void RemoveAppSetting(string key)
-        {
-            if (Data.AppSettings.Remove(key)) Save();
-        }
-
         public bool HasEfaSetting(string key) => Data.EfaSettings.ContainsKey(key);
 
         public string GetEfaSetting(string key, string defaultValue = null) =>

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Util;
@@ -27,10 +26,6 @@ namespace Com.Evletro.Companion.Template
         public void InitEssentials()
         {
             string language = ProfileManager.Instance.GetAppSetting(AppConfig.Instance.SettingsLanguageKey, SYSTEM_LANGUAGE) as string;
-            if (language == SYSTEM_LANGUAGE)
-            {
-                language = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
-            }
             var assembly = _app.GetType().Assembly;
             var name = assembly.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith("strings.json"));
             if (name != null)

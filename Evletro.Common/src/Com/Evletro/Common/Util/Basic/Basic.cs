@@ -14,8 +14,6 @@ namespace Com.Evletro.Common.Util.Basic
         {
             Argb = argb;
         }
-
-        public Color ToColor() => Color.FromRgba((int)(Argb >> 16 & 0xFF), (int)(Argb >> 8 & 0xFF), (int)(Argb & 0xFF), (int)(Argb >> 24));
     }
 
     /// <summary>

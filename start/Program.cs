@@ -22,9 +22,15 @@ namespace JalroNor.Start
             return app;
         }
 
+        /// <summary>A link given as the argument is handed to the app after the start, as when a link opens it on a phone.</summary>
         public static void Main(string[] args)
         {
             var app = Launch();
+            if (args.Length > 0)
+            {
+                app.SendOnAppLinkRequestReceived(new Uri(args[0]));
+                MainThread.Drain();
+            }
             new TextScreen(app).Run(Console.In, Console.Out);
             app.SendSleep();
             MainThread.Drain(50, 2000);

@@ -174,7 +174,8 @@ namespace Xamarin.Forms.Platform.Text
                     if (tappable || !string.IsNullOrEmpty(image.AutomationId))
                     {
                         Add(image.AutomationId ?? "image");
-                        sb.AppendLine(pad + "[" + (image.AutomationId ?? "image") + "]");
+                        string file = (image.Source as FileImageSource)?.File;
+                        sb.AppendLine(pad + "[" + (image.AutomationId ?? "image") + "]" + (file != null ? " " + file : ""));
                     }
                     return;
                 case ListView list:
@@ -306,7 +307,10 @@ namespace Xamarin.Forms.Platform.Text
                 case DatePicker date: date.Date = DateTime.Parse(text); break;
                 case Picker picker:
                     var items = picker.ItemsSource?.Cast<object>().Select(i => i?.ToString()).ToList() ?? picker.Items.ToList();
-                    picker.SelectedIndex = items.FindIndex(i => string.Equals(i, text, StringComparison.OrdinalIgnoreCase));
+                    int index = items.FindIndex(i => string.Equals(i, text, StringComparison.OrdinalIgnoreCase));
+                    if (index < 0)
+                        return false;
+                    picker.SelectedIndex = index;
                     break;
                 default: return false;
             }

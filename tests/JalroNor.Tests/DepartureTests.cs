@@ -5,6 +5,7 @@ using System.Linq;
 using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.Http;
 using Com.Evletro.Common.Profile;
+using Com.Evletro.Common.Util;
 using Com.Evletro.Companion.Controller.Page;
 using JalroNor.Start;
 using EfaServer = Stubs.Efa.EfaServer;
@@ -24,7 +25,9 @@ namespace JalroNor.Tests
   { ""net"": ""tel"", ""branch"": ""01"", ""lineId"": ""001"", ""project"": ""j"", ""number"": ""1"", ""name"": ""Tram 1"", ""mot"": 4,
     ""first"": ""0000"", ""last"": ""2350"", ""every"": 10, ""stops"": [ { ""id"": ""1"", ""min"": 0 }, { ""id"": ""2"", ""min"": 4 } ] },
   { ""net"": ""tel"", ""branch"": ""12"", ""lineId"": ""012"", ""project"": ""j"", ""number"": ""12"", ""name"": ""Bus 12"", ""mot"": 5,
-    ""first"": ""0005"", ""last"": ""2355"", ""every"": 10, ""stops"": [ { ""id"": ""1"", ""min"": 0 }, { ""id"": ""2"", ""min"": 6 } ] } ] }";
+    ""first"": ""0005"", ""last"": ""2355"", ""every"": 10, ""stops"": [ { ""id"": ""1"", ""min"": 0 }, { ""id"": ""2"", ""min"": 6 } ] } ],
+  ""disruptions"": [ { ""id"": ""D1"", ""subnetwork"": ""telrilor"", ""provider"": ""telrilor"", ""fromHours"": -1, ""toHours"": 2,
+    ""title"": ""Park: stop moved"", ""text"": ""Road works."", ""lines"": [ ""tel:12012"" ], ""stops"": [ ""2"" ] } ] }";
 
         public DepartureTests() : base(new EfaServer(NetworkFile())) { }
 
@@ -70,6 +73,17 @@ namespace JalroNor.Tests
             screen.Back();
             screen.Tap("InfoCenter");
             Assert.StartsWith("== Neue Regel ==\nHaltestelle\nSquare", screen.Render());
+        }
+
+        [Fact]
+        public void TheNotesLoadedAtTheStartShowInADeparturesDetailAndItsMapShowsStopAndLine()
+        {
+            AddInfoManager.Instance.Notes = new List<Note>();
+            var screen = Open("Square");
+            screen.Tap(Rows(screen).First(r => r.EndsWith("| 12 | Park")));
+            Assert.Contains("Park: stop moved", screen.Render());
+            screen.Tap("Auf der Karte zeigen");
+            Assert.Contains("== Karte ==\ntoolbar: [InfoCenter]\nJalro, Square\nBus 12 → Park", screen.Render());
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace JalroNor.Tests
         static string Shown(TextScreen screen)
         {
             var rows = screen.Render().Split('\n').Select(r => r.Trim()).ToList();
-            return string.Join(", ", rows.Select((r, i) => r.StartsWith("[DisruptionPage.Image.Mot") && !r.Contains("Filter") ? r.Substring(25, r.Length - 26) + " " + rows[i + 1] : null).Where(r => r != null));
+            return string.Join(", ", rows.Select((r, i) => r.StartsWith("[DisruptionPage.Image.Mot") && !r.Contains("Filter") ? r.Substring(25, r.IndexOf(']') - 25) + " " + rows[i + 1] : null).Where(r => r != null));
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace JalroNor.Tests
             screen.Menu();
             screen.Tap("Linien");
             Assert.True(MainThread.RunUntil(() => Rows(screen).Length == 4));
-            Assert.Contains("Fahrplan gültig vom 14.12.2025 bis 12.12.2026", screen.Render());
+            Assert.Contains("Fahrplan gültig vom 13.12.2026 bis 11.12.2027", screen.Render());
 
             screen.Tap("1 · North Park");
             Assert.True(MainThread.RunUntil(() => Rows(screen).SequenceEqual(_tram1)));

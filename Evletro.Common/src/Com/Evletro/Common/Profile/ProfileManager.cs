@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.Util;
@@ -59,16 +60,30 @@ namespace Com.Evletro.Common.Profile
         public void ClearTripHistory() => Clear(Data.TripHistory);
         public void ClearLastTripResults() => Clear(Data.LastTripResults);
 
+        public void ClearLineHistory() => Clear(Data.LineHistory);
+
         public List<Line> GetLineHistory() => new List<Line>(Data.LineHistory);
+        public List<Odv> GetOdvHistory() => new List<Odv>(Data.OdvHistory);
+        public List<FavouriteConnection> GetTripHistory() => new List<FavouriteConnection>(Data.TripHistory);
+
+        public void AddLineToHistory(Line line) =>
+            AddToHistory(Data.LineHistory, line, l => l.Net == line.Net && l.Branch == line.Branch && l.Id == line.Id);
+
+        public void AddOdvToHistory(Odv odv) => AddToHistory(Data.OdvHistory, odv, o => IsSameOdv(o, odv));
+
+        public void AddTripToHistory(FavouriteConnection trip) =>
+            AddToHistory(Data.TripHistory, trip, t => IsSameOdv(t.Origin, trip.Origin) && IsSameOdv(t.Destination, trip.Destination));
+
+        private static bool IsSameOdv(Odv a, Odv b) => a.Id == b.Id && a.FullName == b.FullName;
 
         /// <summary>
-        /// Puts the line first in the line history, once; the last five opened lines are kept.
+        /// Puts the entry first in the history, once; the last five are kept.
         /// </summary>
-        public void AddLineToHistory(Line line)
+        private void AddToHistory<T>(List<T> history, T entry, Predicate<T> isSame)
         {
-            Data.LineHistory.RemoveAll(l => l.Net == line.Net && l.Branch == line.Branch && l.Id == line.Id);
-            Data.LineHistory.Insert(0, line);
-            if (Data.LineHistory.Count > 5) Data.LineHistory.RemoveAt(5);
+            history.RemoveAll(isSame);
+            history.Insert(0, entry);
+            if (history.Count > 5) history.RemoveAt(5);
             Save();
         }
 

@@ -1,14 +1,17 @@
 using System.Linq;
+using Com.Evletro.Common.Http;
 using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Util;
+using Com.Evletro.Companion.Util;
 
 namespace Com.Evletro.Companion.Template
 {
     /// <summary>
     /// The start of an app after its config is registered: InitEssentials for a start without
-    /// screens, InitApplication for the full start before the main page is built.
+    /// screens, InitApplication for the full start before the main page is built, which also
+    /// loads the current traffic notes into the AddInfoManager.
     /// </summary>
-    public class BaseApplicationHelper
+    public class BaseApplicationHelper : IHttpListener
     {
         private const string SYSTEM_LANGUAGE = "sys";
 
@@ -43,6 +46,21 @@ namespace Com.Evletro.Companion.Template
             AppConfig.Instance.LoadSettings();
             _app.SetCustomizedControls();
             _app.OverridePages();
+            new AddInfoRequest(CompanionAppConfig.Instance.Disruption_Subnetworks, this).Start();
+        }
+
+        public void OnResponseReceived(HttpRequest request)
+        {
+            AddInfoManager.Instance.Notes = ((AddInfoRequest)request).Notes;
+        }
+
+        public void OnAborted(HttpRequest request)
+        {
+            EvletroLogger.w("Loading the traffic notes at start failed (HTTP " + request.HttpStatusCode + ")");
+        }
+
+        public void OnContentUpdate(HttpRequest request, object newParsedObject)
+        {
         }
     }
 }

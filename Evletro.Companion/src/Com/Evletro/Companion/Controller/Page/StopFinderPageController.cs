@@ -2,13 +2,14 @@ using System.Collections.ObjectModel;
 using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.Http;
 using Com.Evletro.Common.Page;
+using Com.Evletro.Common.Profile;
 
 namespace Com.Evletro.Companion.Controller.Page
 {
     /// <summary>
     /// Controller of the stop finder: searches the stops for a typed text. The usage types say
     /// what a stop is chosen for; the chosen Odv is left in the GlobalDataManager under the usage
-    /// type.
+    /// type and put first in the stop history, which is listed while no text is searched.
     /// </summary>
     public class StopFinderPageController : PageController, IHttpListener
     {
@@ -21,6 +22,7 @@ namespace Com.Evletro.Companion.Controller.Page
         public StopFinderPageController(string usageType)
         {
             UsageType = usageType;
+            ShowHistory();
         }
 
         public string UsageType { get; }
@@ -28,16 +30,26 @@ namespace Com.Evletro.Companion.Controller.Page
         public ObservableCollection<Odv> Odvs { get; } = new ObservableCollection<Odv>();
 
         /// <summary>
-        /// Searches the stops for the text; a search still running is dropped.
+        /// Searches the stops for the text; a search still running is dropped. Without a text the
+        /// stops picked last are listed.
         /// </summary>
         public void Search(string text)
         {
             _request?.Abort();
             Odvs.Clear();
             if (string.IsNullOrWhiteSpace(text))
+            {
+                ShowHistory();
                 return;
+            }
             _request = new StopFinderRequest(text, this);
             _request.Start();
+        }
+
+        private void ShowHistory()
+        {
+            foreach (var odv in ProfileManager.Instance.GetOdvHistory())
+                Odvs.Add(odv);
         }
 
         public void OnResponseReceived(HttpRequest request)

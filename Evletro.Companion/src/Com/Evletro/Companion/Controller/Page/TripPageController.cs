@@ -5,6 +5,7 @@ using Com.Evletro.Common.Commands;
 using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.Http;
 using Com.Evletro.Common.Page;
+using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Util;
 using Com.Evletro.Common.Util.Helpers;
 using Com.Evletro.Companion.Util;
@@ -53,7 +54,8 @@ namespace Com.Evletro.Companion.Controller.Page
         }
 
         /// <summary>
-        /// Requests the trips; the same stop as origin and destination is refused with a message.
+        /// Requests the trips and puts origin and destination first in the trip history; the same
+        /// stop as origin and destination is refused with a message.
         /// </summary>
         public bool Search()
         {
@@ -68,6 +70,7 @@ namespace Com.Evletro.Companion.Controller.Page
             int allowedVias = CompanionAppConfig.Instance.TripCalculation_NumberOfAllowedViaPoints;
             _request = new TripRequest(CurrentOrigin, CurrentDestination, allowedVias > 0 ? CurrentVia : null, DateTime, this);
             _request.Start();
+            ProfileManager.Instance.AddTripToHistory(new FavouriteConnection { Origin = CurrentOrigin, Destination = CurrentDestination });
             return true;
         }
 

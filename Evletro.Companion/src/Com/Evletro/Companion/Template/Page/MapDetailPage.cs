@@ -57,8 +57,14 @@ namespace Com.Evletro.Companion.Template.Page
 
         protected List<Odv> _stops = new List<Odv>();
 
-        public MapDetailPage(Departure departure) : this(departure.Line, null)
+        /// <summary>
+        /// The departure's stop and its line with the direction.
+        /// </summary>
+        public MapDetailPage(Departure departure) : this()
         {
+            Line = departure.Line;
+            _stops.Add(departure.Stop);
+            ShowOnMap(new[] { departure.Stop.FullName, (Line.Name ?? Line.Number) + " → " + Line.DestinationText });
         }
 
         public MapDetailPage(Odv parkingObject) : this()

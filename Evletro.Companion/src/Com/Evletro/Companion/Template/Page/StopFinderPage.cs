@@ -1,6 +1,7 @@
 using Com.Evletro.Common.Efa.Basic;
 using Com.Evletro.Common.I18n;
 using Com.Evletro.Common.Page;
+using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Util;
 using Com.Evletro.Companion.Controller.Page;
 using Xamarin.Forms;
@@ -9,8 +10,8 @@ namespace Com.Evletro.Companion.Template.Page
 {
     /// <summary>
     /// Search of a stop for the usage type of its controller: the stops matching the typed text
-    /// are listed; the chosen stop is left in the GlobalDataManager under the usage type and the
-    /// page closes.
+    /// are listed (before any search, the stops picked last); the chosen stop goes into the stop
+    /// history and is left in the GlobalDataManager under the usage type, and the page closes.
     /// </summary>
     public class StopFinderPage : EvletroAnchorPage
     {
@@ -38,6 +39,7 @@ namespace Com.Evletro.Companion.Template.Page
 
         protected virtual void OnOdvSelected(Odv odv)
         {
+            ProfileManager.Instance.AddOdvToHistory(odv);
             GlobalDataManager.Instance.SetGlobalValue(_stopFinderPageController.UsageType, odv);
             NavigationManager.Instance.PopAsync();
         }

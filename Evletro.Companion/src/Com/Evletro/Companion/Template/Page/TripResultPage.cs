@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Com.Evletro.Common.Commands;
 using Com.Evletro.Common.I18n;
 using Com.Evletro.Common.Page;
+using Com.Evletro.Common.Profile;
 using Com.Evletro.Common.Views;
 using Com.Evletro.Common.Views.Utils;
 using Com.Evletro.Companion.Controller.Page;
@@ -15,7 +16,8 @@ namespace Com.Evletro.Companion.Template.Page
 {
     /// <summary>
     /// The trips section: origin, destination and (in the options) a via chosen on the stop
-    /// finder, date and time, the search, and the trips found; a trip opens its detail.
+    /// finder, date and time, the search, the searches made last (a tap takes their origin and
+    /// destination), and the trips found; a trip opens its detail.
     /// </summary>
     public class TripResultPage : EvletroAnchorPage, PageControllerListener
     {
@@ -33,6 +35,7 @@ namespace Com.Evletro.Companion.Template.Page
         private DatePicker _datePicker;
         private TimePicker _timePicker;
         private ListView _tripsView;
+        private StackLayout _historyLayout;
 
         protected TripPageController TripPageController { get; } = new TripPageController();
 
@@ -56,6 +59,7 @@ namespace Com.Evletro.Companion.Template.Page
             _timePicker = new TimePicker { AutomationId = "TripResultPage.TimePicker", Time = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, 0) };
             var searchButton = new Button { AutomationId = "TripResultPage.Search", Text = I18n.Get("TripResultPage_Search") };
             searchButton.Clicked += (sender, e) => Search();
+            _historyLayout = new StackLayout { AutomationId = "TripResultPage.History" };
             _tripsView = new ListView { HasUnevenRows = true, ItemTemplate = new DataTemplate(() => new TripViewCell()) };
             _tripsView.ItemTapped += (sender, e) => NavigationManager.Instance.PushAsync(new TripDetailPage((TripViewModel)e.Item, TripPageController.TripViewModels));
             return new StackLayout
@@ -65,7 +69,7 @@ namespace Com.Evletro.Companion.Template.Page
                     _originLabel, _destinationLabel, _optionView,
                     new Label { Text = I18n.Get("TripResultPage_DateTimeLabel") },
                     new StackLayout { Orientation = StackOrientation.Horizontal, Children = { _datePicker, _timePicker } },
-                    searchButton, _tripsView
+                    searchButton, _historyLayout, _tripsView
                 }
             };
         }
@@ -88,11 +92,32 @@ namespace Com.Evletro.Companion.Template.Page
             _optionView.IsSelected = TripPageController.CurrentVia != null;
         }
 
+        private void ShowHistory()
+        {
+            _historyLayout.Children.Clear();
+            foreach (var trip in ProfileManager.Instance.GetTripHistory())
+            {
+                var label = new Label { Text = trip.Origin.FullName + " → " + trip.Destination.FullName, Margin = new Thickness(12, 6) };
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += (sender, e) =>
+                {
+                    TripPageController.CurrentOrigin = trip.Origin;
+                    TripPageController.CurrentDestination = trip.Destination;
+                    UpdateOdvLabels();
+                };
+                label.GestureRecognizers.Add(tap);
+                _historyLayout.Children.Add(label);
+            }
+        }
+
         private void Search()
         {
             TripPageController.DateTime = _datePicker.Date + _timePicker.Time;
             if (TripPageController.Search())
+            {
+                ShowHistory();
                 ShowPleaseWait();
+            }
         }
 
         public override void OnNavigatedTo(NavigationMode mode, Type previousPageType)
@@ -100,6 +125,7 @@ namespace Com.Evletro.Companion.Template.Page
             base.OnNavigatedTo(mode, previousPageType);
             TripPageController.TakeChosenOdvs();
             UpdateOdvLabels();
+            ShowHistory();
         }
 
         public void OnCommandTriggered(PageController source, EvletroCommand cmd)

@@ -12,6 +12,7 @@ namespace Com.Evletro.Common.Efa.Views.Settings
         {
             ProfileManager.Instance.ClearOdvHistory();
             ProfileManager.Instance.ClearTripHistory();
+            ProfileManager.Instance.ClearLineHistory();
         }
     }
 }

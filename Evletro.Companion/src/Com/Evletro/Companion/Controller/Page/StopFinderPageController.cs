@@ -9,7 +9,7 @@ namespace Com.Evletro.Companion.Controller.Page
     /// <summary>
     /// Controller of the stop finder: searches the stops for a typed text. The usage types say
     /// what a stop is chosen for; the chosen Odv is left in the GlobalDataManager under the usage
-    /// type and put first in the stop history, which is listed while no text is searched.
+    /// type. While no text is searched the stop history (the stops picked last) is listed.
     /// </summary>
     public class StopFinderPageController : PageController, IHttpListener
     {

@@ -59,7 +59,7 @@ namespace Com.Evletro.Companion.Template.Page
             _timePicker = new TimePicker { AutomationId = "TripResultPage.TimePicker", Time = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, 0) };
             var searchButton = new Button { AutomationId = "TripResultPage.Search", Text = I18n.Get("TripResultPage_Search") };
             searchButton.Clicked += (sender, e) => Search();
-            _historyLayout = new StackLayout { AutomationId = "TripResultPage.History" };
+            _historyLayout = new StackLayout();
             _tripsView = new ListView { HasUnevenRows = true, ItemTemplate = new DataTemplate(() => new TripViewCell()) };
             _tripsView.ItemTapped += (sender, e) => NavigationManager.Instance.PushAsync(new TripDetailPage((TripViewModel)e.Item, TripPageController.TripViewModels));
             return new StackLayout

@@ -51,9 +51,9 @@ namespace Net.Evletro.Common.Util {
 			const string __id = "endBackgroundTask-VKZWuLQ.(J)V";
 
 			global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [1];
-			// The unsigned id is passed in the Java long slot of the "(J)V" signature; ids above
-			// long.MaxValue arrive in Java as negative numbers.
-			__args [0] = new global::Java.Interop.JniArgumentValue (id);
+			// The unsigned id is passed as its bits in the Java long slot of the "(J)V" signature;
+			// ids above long.MaxValue arrive in Java as negative numbers.
+			__args [0] = new global::Java.Interop.JniArgumentValue ((long) id);
 			_members.StaticMethods.InvokeVoidMethod (__id, __args);
 		}
 

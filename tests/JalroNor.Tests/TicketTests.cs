@@ -93,6 +93,8 @@ namespace JalroNor.Tests
 
             Assert.EndsWith("?Ride_SingleTicket=2&Ride_CommuterTicket=2&Ride_Zones=100,300&CommuterTicket=1&CommuterTicket_Zones=100",
                 new Request(new SeasonTicket { PriceLevel = "1", Zones = { "100" } }, trip).Url);
+            Assert.EndsWith("?Ride_SingleTicket=&Ride_CommuterTicket=&Ride_Zones=&CommuterTicket=1&CommuterTicket_Zones=100",
+                new Request(new SeasonTicket { PriceLevel = "1", Zones = { "100" } }, new Trip()).Url);
         }
     }
 }

@@ -40,15 +40,15 @@ namespace JalroNor.Tests
         [Fact]
         public void ATripIsPlannedOpenedOnItsMapAndSubscribed()
         {
-            Assert.Contains("- 08:04 - 08:52 | 48 min, Umstiege: 1 | 1 | › | R3 | Fahrkarte | 3 Zonen", Plan("University", "Vikby, Station", "08:00"));
-            _screen.Tap("08:04");
-            Assert.Contains("08:30  Jalro, Central Station", _screen.Render());
+            Assert.Contains("- 10:44 - 11:52 | 1:08 h, Umstiege: 1 | 1 | › | R3 | Fahrkarte | 3 Zonen", Plan("University", "Vikby, Station", "08:00"));
+            _screen.Tap("10:44");
+            Assert.Contains("11:30  Jalro, Central Station", _screen.Render());
             _screen.Tap("TripDetailPage.ActionMenuItemView.Map");
             _screen.Tap("MapDetailPage.ActionMenuItemView.InfoCenter");
             _screen.Tap("Speichern");
             Assert.True(Shows("Neue Linie hinzufügen"));
             _screen.Tap("Fahrten");
-            Assert.True(Shows("08:04 - 08:52 | Von | Jalro, University | Nach | Vikby, Station | 1 | R3"));
+            Assert.True(Shows("10:44 - 11:52 | Von | Jalro, University | Nach | Vikby, Station | 1 | R3 | 1:08 h"));
         }
 
         [Fact]

@@ -33,13 +33,12 @@ namespace JalroNor.Http
 
         public ConnectionTicketValidationRequest(SeasonTicket ticket, Trip trip)
         {
-            // Throws if the trip has no SINGLE_TICKET or no JahresAbo ticket, because Find returns
-            // null.
+            // A trip without a SINGLE_TICKET or a JahresAbo ticket sends that field empty.
             Ticket singleTicket = trip.Tickets.Find(obj => obj.Key.Equals("SINGLE_TICKET"));
             Ticket commuterTicket = trip.Tickets.Find(obj => obj.Key.Equals("JahresAbo"));
 
-            Ride_SingleTicket = singleTicket.Units;
-            Ride_CommuterTicket = commuterTicket.Category;
+            Ride_SingleTicket = singleTicket?.Units;
+            Ride_CommuterTicket = commuterTicket?.Category;
             Ride_Zones = GetZonesString(trip.TariffZones);
 
             CommuterTicket = ticket.PriceLevel;

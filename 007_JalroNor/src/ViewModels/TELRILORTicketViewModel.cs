@@ -140,9 +140,8 @@ namespace JalroNor.ViewModels {
                                 count++;
                             }
 
-                            // Length must exceed 1, so a single one-character zone such as "5" is
-                            // left out of the URL, as is an empty zone list.
-                            if (zonesSb.Length > 1) {
+                            // An empty zone list is left out of the URL.
+                            if (zonesSb.Length > 0) {
                                 urlBuilder.Append("zones=");
                                 urlBuilder.Append(zonesSb.ToString());
                                 urlBuilder.Append("&");

@@ -80,14 +80,8 @@ namespace JalroNor.Views
 				if (ticket.Key.Equals("AST-Zuschlag"))
 				{
 					extraTicketinfo = ticket;
-					ticketDesc += extraTicketinfo.FormattedFare;
-					// The separator is only added after a fare ending in "€", and the last two
-					// characters are always cut below, so a fare without "€" loses its last two
-					// characters.
-					if (ticketDesc.EndsWith("€"))
-					{
-						ticketDesc += ", ";
-					}
+					// Every fare is followed by the separator; the last one is cut below.
+					ticketDesc += extraTicketinfo.FormattedFare + ", ";
 				}
 			}
 			if (extraTicketinfo == null)

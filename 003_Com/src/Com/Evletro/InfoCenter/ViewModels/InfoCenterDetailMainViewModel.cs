@@ -412,9 +412,11 @@ namespace Com.Evletro.InfoCenter.ViewModels
         private void CheckForJourneyRequest()
         {
             // A journey lookup starts only once both stops are set; whichever setter runs second
-            // triggers it. Setting either stop again starts another request.
+            // triggers it. Setting either stop again starts another request, and the journeys of
+            // the earlier stops are dropped until it answers.
             if (SelectedOriginStop != null && SelectedDestinationStop != null)
             {
+                Journeys = null;
                 ShowPleaseWait();
 
                 // Times are encoded as HHMM integers, e.g. 07:45 becomes 745 and 23:59 becomes

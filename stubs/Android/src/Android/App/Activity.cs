@@ -1,4 +1,4 @@
-// Stands in for Android.App.Activity of Mono.Android: the peer of an activity (a type in 001's SDK binding).
+// Stands in for Android.App.Activity of Mono.Android: the peer of an activity (a type in TorleVik.Droid's SDK binding).
 using System;
 using Android.Runtime;
 

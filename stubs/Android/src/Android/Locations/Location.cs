@@ -1,4 +1,4 @@
-// Stands in for Android.Locations.Location of Mono.Android: the peer of a location (a type in 001's SDK binding).
+// Stands in for Android.Locations.Location of Mono.Android: the peer of a location (a type in TorleVik.Droid's SDK binding).
 using System;
 using Android.Runtime;
 

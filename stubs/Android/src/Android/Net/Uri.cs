@@ -1,4 +1,4 @@
-// Stands in for Android.Net.Uri of Mono.Android: the peer of an Android URI (a type in 001's risk-component binding).
+// Stands in for Android.Net.Uri of Mono.Android: the peer of an Android URI (a type in TorleVik.Droid's risk-component binding).
 using System;
 using Android.Runtime;
 

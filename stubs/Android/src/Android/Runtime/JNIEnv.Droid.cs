@@ -1,4 +1,4 @@
-// Stands in for the JNIEnv calls of Mono.Android that old-style bindings (001's RootAccessChecker)
+// Stands in for the JNIEnv calls of Mono.Android that old-style bindings (TorleVik.Droid's RootAccessChecker)
 // and a host handing objects to a Java library make: classes, static methods and creating an
 // instance, answered by the in-process JVM.
 using System;

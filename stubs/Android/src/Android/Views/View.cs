@@ -1,4 +1,4 @@
-// Stands in for Android.Views.View and ViewGroup of Mono.Android: the peers of views (types in 001's SDK binding).
+// Stands in for Android.Views.View and ViewGroup of Mono.Android: the peers of views (types in TorleVik.Droid's SDK binding).
 using System;
 using Android.Runtime;
 

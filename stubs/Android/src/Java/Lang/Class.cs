@@ -1,4 +1,4 @@
-// Stands in for Java.Lang.Class of Mono.Android: the peer of a Java class object (a type in 001's Gson binding).
+// Stands in for Java.Lang.Class of Mono.Android: the peer of a Java class object (a type in TorleVik.Droid's Gson binding).
 using System;
 using Android.Runtime;
 

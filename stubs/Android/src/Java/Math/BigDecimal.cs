@@ -1,4 +1,4 @@
-// Stands in for Java.Math.BigDecimal of Mono.Android: the peer of a Java decimal (a type in 001's SDK binding).
+// Stands in for Java.Math.BigDecimal of Mono.Android: the peer of a Java decimal (a type in TorleVik.Droid's SDK binding).
 using System;
 using Android.Runtime;
 

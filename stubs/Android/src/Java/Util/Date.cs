@@ -1,4 +1,4 @@
-// Stands in for Java.Util.Date of Mono.Android: the peer of a Java date (a type in 001's SDK binding).
+// Stands in for Java.Util.Date of Mono.Android: the peer of a Java date (a type in TorleVik.Droid's SDK binding).
 using System;
 using Android.Runtime;
 

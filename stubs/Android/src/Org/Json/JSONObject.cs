@@ -1,4 +1,4 @@
-// Stands in for Org.Json.JSONObject of Mono.Android: the peer of a JSON object (a type in 001's risk-component binding).
+// Stands in for Org.Json.JSONObject of Mono.Android: the peer of a JSON object (a type in TorleVik.Droid's risk-component binding).
 using System;
 using Android.Runtime;
 

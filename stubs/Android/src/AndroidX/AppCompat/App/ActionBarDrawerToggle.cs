@@ -1,4 +1,4 @@
-// Stands in for AndroidX.AppCompat.App.ActionBarDrawerToggle of the AndroidX AppCompat binding (a type in 001's SDK binding).
+// Stands in for AndroidX.AppCompat.App.ActionBarDrawerToggle of the AndroidX AppCompat binding (a type in TorleVik.Droid's SDK binding).
 using System;
 using Android.Runtime;
 

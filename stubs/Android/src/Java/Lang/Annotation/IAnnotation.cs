@@ -1,4 +1,4 @@
-// Stands in for Java.Lang.Annotation.IAnnotation of Mono.Android: the base of 001's Gson annotations.
+// Stands in for Java.Lang.Annotation.IAnnotation of Mono.Android: the base of TorleVik.Droid's Gson annotations.
 using Android.Runtime;
 
 namespace Java.Lang.Annotation

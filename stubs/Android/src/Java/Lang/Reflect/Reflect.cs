@@ -1,5 +1,5 @@
 // Stands in for Java.Lang.Reflect of Mono.Android: the peers of java.lang.reflect.Type and Field
-// (types in 001's Gson binding).
+// (types in TorleVik.Droid's Gson binding).
 using System;
 using Android.Runtime;
 

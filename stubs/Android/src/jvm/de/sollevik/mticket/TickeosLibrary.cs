@@ -1,5 +1,5 @@
 // Stands in for the Java side of the ticketing SDK: the listener interfaces of de.sollevik.mticket
-// and the library class that takes the app's purchase and product-sync listeners (not bound in 001)
+// and the library class that takes the app's purchase and product-sync listeners (not bound in TorleVik.Droid)
 // and reports to them. On a phone the reports follow the SDK's shop and product server; here the host
 // plays their part through the report* methods, so no purchase finishes unless its own call says so.
 namespace jvm.de.sollevik.mticket

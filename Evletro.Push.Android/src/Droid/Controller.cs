@@ -44,11 +44,11 @@ namespace Com.Evletro.Push.Droid
             var tcs = new TaskCompletionSource<ConnectionOrTrip[]>();
             // The task completes only when the native controller invokes this callback; if it
             // never does, the returned task never finishes.
-            _controller.GetSubscribedConnections(new Function2Handler((p0, p1) =>
+            _controller.GetSubscribedConnections(new Function2Handler((nativeError, result) =>
             {
                 // Errors take priority: when the first argument is a non-null error, the result
                 // argument is ignored and the task faults with ErrorException.
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -60,7 +60,7 @@ namespace Com.Evletro.Push.Droid
                         // The native callback passes untyped objects; a failed cast or item
                         // conversion throws inside the callback and is routed into the task below
                         // instead of escaping to Java.
-                        var list = p1?.JavaCast<ArrayList>();
+                        var list = result?.JavaCast<ArrayList>();
                         // A null list from the native side yields a null array here, so callers
                         // can receive null rather than an empty array.
                         var arr = list?.ToEnumerable<NotificationConnectionOrTrip>()
@@ -83,9 +83,9 @@ namespace Com.Evletro.Push.Droid
         public Task<Line[]> GetSubscribedLines()
         {
             var tcs = new TaskCompletionSource<Line[]>();
-            _controller.GetSubscribedLines(new Function2Handler((p0, p1) =>
+            _controller.GetSubscribedLines(new Function2Handler((nativeError, result) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -94,7 +94,7 @@ namespace Com.Evletro.Push.Droid
                 {
                     try
                     {
-                        var list = p1?.JavaCast<ArrayList>();
+                        var list = result?.JavaCast<ArrayList>();
                         var arr = list?.ToEnumerable<NotificationLine>()
                                        .Select(line => line.ToXF())
                                        .ToArray();
@@ -113,9 +113,9 @@ namespace Com.Evletro.Push.Droid
         public Task<Stop[]> GetSubscribedStops()
         {
             var tcs = new TaskCompletionSource<Stop[]>();
-            _controller.GetSubscribedStops(new Function2Handler((p0, p1) =>
+            _controller.GetSubscribedStops(new Function2Handler((nativeError, result) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -124,7 +124,7 @@ namespace Com.Evletro.Push.Droid
                 {
                     try
                     {
-                        var list = p1?.JavaCast<ArrayList>();
+                        var list = result?.JavaCast<ArrayList>();
                         var arr = list?.ToEnumerable<NotificationStop>()
                                        .Select(stop => stop.ToXF())
                                        .ToArray();
@@ -143,9 +143,9 @@ namespace Com.Evletro.Push.Droid
         public Task<ConnectionOrTrip[]> GetSubscribedTrips()
         {
             var tcs = new TaskCompletionSource<ConnectionOrTrip[]>();
-            _controller.GetSubscribedTrips(new Function2Handler((p0, p1) =>
+            _controller.GetSubscribedTrips(new Function2Handler((nativeError, result) =>
              {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -154,7 +154,7 @@ namespace Com.Evletro.Push.Droid
                 {
                     try
                     {
-                        var list = p1?.JavaCast<ArrayList>();
+                        var list = result?.JavaCast<ArrayList>();
                         var arr = list?.ToEnumerable<NotificationConnectionOrTrip>()
                                        .Select(conn => conn.ToXF())
                                        .ToArray();
@@ -178,9 +178,9 @@ namespace Com.Evletro.Push.Droid
 
             // The native side reports completion through a single argument that is either an error
             // or null for success.
-            _controller.Register(token, new Function1Handler((p0) =>
+            _controller.Register(token, new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -197,9 +197,9 @@ namespace Com.Evletro.Push.Droid
         {
             var tcs = new TaskCompletionSource<object>();
 
-            _controller.UpdateToken(token, new Function1Handler((p0) =>
+            _controller.UpdateToken(token, new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -215,9 +215,9 @@ namespace Com.Evletro.Push.Droid
         public Task SetPushActive(bool isActive)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.SetPushActive(isActive, new Function1Handler((p0) =>
+            _controller.SetPushActive(isActive, new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -233,9 +233,9 @@ namespace Com.Evletro.Push.Droid
         public Task SubscribeConnection(ConnectionOrTrip connection)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.SubscribeConnection(connection.ToNative(), new Function1Handler((p0) =>
+            _controller.SubscribeConnection(connection.ToNative(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -251,9 +251,9 @@ namespace Com.Evletro.Push.Droid
         public Task SubscribeLine(Line line)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.SubscribeLine(line.ToNative(), new Function1Handler((p0) =>
+            _controller.SubscribeLine(line.ToNative(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -271,9 +271,9 @@ namespace Com.Evletro.Push.Droid
             var tcs = new TaskCompletionSource<object>();
             // The whole array is converted up front, so a failing conversion throws synchronously
             // before the native call is made.
-            _controller.SubscribeLines(lines.Select(l => l.ToNative()).ToList(), new Function1Handler((p0) =>
+            _controller.SubscribeLines(lines.Select(l => l.ToNative()).ToList(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -289,9 +289,9 @@ namespace Com.Evletro.Push.Droid
         public Task SubscribeStop(Stop stop)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.SubscribeStop(stop.ToNative(), new Function1Handler((p0) =>
+            _controller.SubscribeStop(stop.ToNative(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -307,9 +307,9 @@ namespace Com.Evletro.Push.Droid
         public Task SubscribeStops(Stop[] stops)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.SubscribeStops(stops.Select(s => s.ToNative()).ToList(), new Function1Handler((p0) =>
+            _controller.SubscribeStops(stops.Select(s => s.ToNative()).ToList(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -325,9 +325,9 @@ namespace Com.Evletro.Push.Droid
         public Task SubscribeTrip(ConnectionOrTrip connection)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.SubscribeTrip(connection.ToNative(), new Function1Handler((p0) =>
+            _controller.SubscribeTrip(connection.ToNative(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -345,9 +345,9 @@ namespace Com.Evletro.Push.Droid
             var tcs = new TaskCompletionSource<object>();
             // Ids are boxed into Java Long objects because the native list holds objects, not
             // primitives; an empty array sends an empty list.
-            _controller.UnsubscribeConnections(ids.Select(s => new Long(s)).ToList(), new Function1Handler((p0) =>
+            _controller.UnsubscribeConnections(ids.Select(s => new Long(s)).ToList(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -363,9 +363,9 @@ namespace Com.Evletro.Push.Droid
         public Task UnsubscribeLines(long[] ids)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.UnsubscribeLines(ids.Select(s => new Long(s)).ToList(), new Function1Handler((p0) =>
+            _controller.UnsubscribeLines(ids.Select(s => new Long(s)).ToList(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -381,9 +381,9 @@ namespace Com.Evletro.Push.Droid
         public Task UnsubscribeStops(long[] ids)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.UnsubscribeStops(ids.Select(s => new Long(s)).ToList(), new Function1Handler((p0) =>
+            _controller.UnsubscribeStops(ids.Select(s => new Long(s)).ToList(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));
@@ -399,9 +399,9 @@ namespace Com.Evletro.Push.Droid
         public Task UnsubscribeTrips(long[] ids)
         {
             var tcs = new TaskCompletionSource<object>();
-            _controller.UnsubscribeTrips(ids.Select(s => new Long(s)).ToList(), new Function1Handler((p0) =>
+            _controller.UnsubscribeTrips(ids.Select(s => new Long(s)).ToList(), new Function1Handler((nativeError) =>
             {
-                var error = p0?.JavaCast<EvletroError>()?.ToXF();
+                var error = nativeError?.JavaCast<EvletroError>()?.ToXF();
                 if (error != null)
                 {
                     tcs.SetException(new ErrorException(error));

@@ -113,9 +113,9 @@ namespace Com.Evletro.Push.Droid
         /// <summary>
         /// There is no null check here, so a null profile throws a NullReferenceException.
         /// </summary>
-        public static Profile ToXF(this Net.Evletro.Push.Data.Profile xf)
+        public static Profile ToXF(this Net.Evletro.Push.Data.Profile native)
         {
-            return new Profile(xf.Id, xf.Type, xf.Reference, xf.Active, xf.GenericMessages);
+            return new Profile(native.Id, native.Type, native.Reference, native.Active, native.GenericMessages);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace JalroNor.Pages {
                             Com.Evletro.Common.Page.NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.Trips, trip: Trip), true, true);
                         } else if(Line != null) {
                             Com.Evletro.Common.Page.NavigationManager.Instance.SwitchToSection(Com.Evletro.Common.Util.AppConfig.SidebarMenuEntry.INFOCENTER);
-                            Com.Evletro.Common.Page.NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.Lines, _line: Line), true, true);
+                            Com.Evletro.Common.Page.NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.Lines, line: Line), true, true);
                         }
                         
                     });

@@ -36,11 +36,11 @@ namespace Com.Evletro.InfoCenter.Pages
         private InfoCenterDetailPageController _pageController;
         private int _defaultPadding = 20;
 
-        public InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode _currentMode, Trip trip)
+        public InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode mode, Trip trip)
         {
             // The controller must exist before anything else, because every later step reads or
             // writes its mainViewModel.
-            _pageController = InfoCenterDetailPageController.CreateInstance(this, _currentMode);
+            _pageController = InfoCenterDetailPageController.CreateInstance(this, mode);
 
             // A null trip leaves whatever the controller chose for SelectedTrip in place.
             if(trip != null)
@@ -58,9 +58,9 @@ namespace Com.Evletro.InfoCenter.Pages
         /// Both stops are optional, so this overload also serves the case where only the origin or
         /// only the destination is known.
         /// </summary>
-        public InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode _currentMode, Odv origin = null, Odv destination = null)
+        public InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode mode, Odv origin = null, Odv destination = null)
         {
-            _pageController = InfoCenterDetailPageController.CreateInstance(this, _currentMode);
+            _pageController = InfoCenterDetailPageController.CreateInstance(this, mode);
             // Binding first means the selected stops below reach the view model while it is
             // already the page's context.
             BindingContext = _pageController.mainViewModel;
@@ -85,23 +85,23 @@ namespace Com.Evletro.InfoCenter.Pages
         /// Calling with a single argument picks the parameterless overload over this one, so a null
         /// line only comes here when passed explicitly.
         /// </summary>
-        public InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode _currentMode, Line _line = null)
+        public InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode mode, Line line = null)
         {
-            _pageController = InfoCenterDetailPageController.CreateInstance(this, _currentMode);
+            _pageController = InfoCenterDetailPageController.CreateInstance(this, mode);
             BindingContext = _pageController.mainViewModel;
 
-            if (_line != null)
+            if (line != null)
             {
-                _pageController.mainViewModel.SelectedLine = _line;
+                _pageController.mainViewModel.SelectedLine = line;
             }
             
             Init();
             
         }
 
-        public InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode _currentMode)
+        public InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode mode)
         {
-            _pageController = InfoCenterDetailPageController.CreateInstance(this, _currentMode);
+            _pageController = InfoCenterDetailPageController.CreateInstance(this, mode);
             BindingContext = _pageController.mainViewModel;
 
             Init();

@@ -157,14 +157,13 @@ namespace Com.Evletro.InfoCenter.Http.Journey
             {
                 JObject root = JObject.Parse(responseString);
                 JArray journeyArray = (JArray)root["journeys"];
-                foreach (JObject tokenJourney in journeyArray)
+                foreach (JObject journeyObject in journeyArray)
                 {
                     //Fahrt
                     Com.Evletro.InfoCenter.Http.Journey.Journey journey = new Com.Evletro.InfoCenter.Http.Journey.Journey();
-                    JObject journeyjourneyObject = (JObject)tokenJourney;
 
                     //Fahrt Linie
-                    JObject mode = (JObject)journeyjourneyObject["mode"];
+                    JObject mode = (JObject)journeyObject["mode"];
                     journey.Line = new Line();
                     journey.Line.Name = (string)mode["name"];
                     journey.Line.Number = (string)mode["number"];
@@ -187,10 +186,9 @@ namespace Com.Evletro.InfoCenter.Http.Journey
                     journey.Line.Net = (string)diva["network"];
 
                     // Fahrt Stops
-                    JArray stopsArray = (JArray)journeyjourneyObject["stops"];
-                    foreach (JObject tokenStop in stopsArray)
+                    JArray stopsArray = (JArray)journeyObject["stops"];
+                    foreach (JObject stopJObject in stopsArray)
                     {
-                        JObject stopJObject = (JObject)tokenStop;
                         Odv stop = new Odv();
                         stop.Id = (string)stopJObject["id"];
                         stop.Area = (string)stopJObject["area"];

@@ -118,24 +118,24 @@ namespace Com.Evletro.InfoCenter.ViewModels
         /// </summary>
         private Layout<View> GetMotLayout()
         {
-            var partialTrips = new Trip();
+            var trip = new Trip();
             foreach (var leg in ConnectionOrTrip.Legs)
             {
                 var line = new Com.Evletro.Common.Efa.Basic.Line();
                 line.Number = leg.Service;
                 line.MotCode = leg.MeansOfTransport;
                 line.MotType = leg.MeansOfTransport;
-                var net = leg.ServiceKey.Split(':');
-                line.Net = net[0];
+                var serviceKeyParts = leg.ServiceKey.Split(':');
+                line.Net = serviceKeyParts[0];
                 // Branch is the first character of the second part of the service key.
-                line.Branch = net[1].Substring(0, 1);
+                line.Branch = serviceKeyParts[1].Substring(0, 1);
 
                 var partialTrip = new PartialTrip();
                 partialTrip.Line = line;
 
-                partialTrips.PartialTrips.Add(partialTrip);
+                trip.PartialTrips.Add(partialTrip);
             }
-            return CompanionAppConfig.Instance.TripViewCustomiser.GetMotLayout(partialTrips, false);
+            return CompanionAppConfig.Instance.TripViewCustomiser.GetMotLayout(trip, false);
         }
 
 

@@ -76,15 +76,15 @@ namespace Net.Evletro.Common.Http.Request
 		{
 			// A handle is already present when Java itself constructed the object and activated
 			// this managed peer. Returning here avoids creating a second Java instance.
-			if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero)
+			if (Handle != global::System.IntPtr.Zero)
 				return;
 
 			// The Java instance is created for the runtime type, so a managed subclass gets its
 			// own Java counterpart. SetHandle must run before FinishCreateInstance, so that
 			// callbacks made during the Java constructor can find this peer.
-			global::Java.Interop.JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), (global::Java.Interop.JniArgumentValue*) null);
+			global::Java.Interop.JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 			SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
-			_members.InstanceMethods.FinishCreateInstance ("()V", this, (global::Java.Interop.JniArgumentValue*) null);
+			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 		static Delegate cb_onResponseParsed_Ljava_lang_Object_;
 		#pragma warning disable 0169

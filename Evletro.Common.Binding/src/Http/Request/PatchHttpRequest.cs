@@ -67,7 +67,7 @@ namespace Net.Evletro.Common.Http.Request
 			// As in the base class, a handle that is already set means Java built the object and
 			// only the managed peer is being attached. Returning here avoids a second Java
 			// instance.
-			if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero)
+			if (Handle != global::System.IntPtr.Zero)
 				return;
 
 			// The payload's local reference lives only for the constructor call and is deleted in
@@ -80,7 +80,7 @@ namespace Net.Evletro.Common.Http.Request
 				__args [0] = new JniArgumentValue (native_payload);
 				// SetHandle runs before FinishCreateInstance, so a generateBody or getLogTag
 				// callback made during the Java constructor already finds this peer.
-				global::Java.Interop.JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Object;)V", ((object) this).GetType (), __args);
+				global::Java.Interop.JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Object;)V", GetType (), __args);
 				SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Ljava/lang/Object;)V", this, __args);
 			} finally {

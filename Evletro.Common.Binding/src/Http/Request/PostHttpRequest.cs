@@ -58,7 +58,7 @@ namespace Net.Evletro.Common.Http.Request
 		[Register (".ctor", "(Ljava/lang/Object;)V", "")]
 		public unsafe PostHttpRequest (global::Java.Lang.Object payload) : base (global::System.IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero)
+			if (Handle != global::System.IntPtr.Zero)
 				return;
 
 			IntPtr native_payload = JNIEnv.ToLocalJniHandle (payload);
@@ -66,7 +66,7 @@ namespace Net.Evletro.Common.Http.Request
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (native_payload);
-				global::Java.Interop.JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Object;)V", ((object) this).GetType (), __args);
+				global::Java.Interop.JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Object;)V", GetType (), __args);
 				SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Ljava/lang/Object;)V", this, __args);
 			} finally {

@@ -22,7 +22,7 @@ namespace JalroNor.Pages {
         protected override void UpdateToolbar() {
             base.UpdateToolbar();
 
-            EvletroToolbarItem evletroToolbarItem2 = new EvletroToolbarItem(I18n.Get("Title_InfoCenter"), ImageHelper.GetIconPath("toolbar_infocenter"), delegate
+            EvletroToolbarItem infoCenterButton = new EvletroToolbarItem(I18n.Get("Title_InfoCenter"), ImageHelper.GetIconPath("toolbar_infocenter"), delegate
             {
                 // The section is switched before the push so that the detail page opens inside the
                 // InfoCenter section.
@@ -32,11 +32,11 @@ namespace JalroNor.Pages {
                 NavigationManager.Instance.PushAsync(new Com.Evletro.InfoCenter.Pages.InfoCenterDetailPage(Com.Evletro.InfoCenter.PageControllers.InfoCenterPageController.InfoCenterListMode.Stops, _departurePageController.CurrentOrigin), false, false);
             });
 
-            evletroToolbarItem2.SetAutomationProperties("DepartureResultPage.ActionMenuItemView.InfoCenter", I18n.Get("Title_InfoCenter"));
+            infoCenterButton.SetAutomationProperties("DepartureResultPage.ActionMenuItemView.InfoCenter", I18n.Get("Title_InfoCenter"));
 
-            _toolbarItems.Insert(0, evletroToolbarItem2);
+            _toolbarItems.Insert(0, infoCenterButton);
 
-            ToolbarHelper.UpdateToolbar((Xamarin.Forms.Page)this, _toolbarItems);
+            ToolbarHelper.UpdateToolbar(this, _toolbarItems);
         }
     }
 }

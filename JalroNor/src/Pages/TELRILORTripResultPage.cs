@@ -16,7 +16,7 @@ namespace JalroNor.Pages {
         protected override void UpdateToolbar() {
             base.UpdateToolbar();
 
-            EvletroToolbarItem evletroToolbarItem2 = new EvletroToolbarItem(I18n.Get("Title_InfoCenter"), ImageHelper.GetIconPath("toolbar_infocenter"), delegate
+            EvletroToolbarItem infoCenterButton = new EvletroToolbarItem(I18n.Get("Title_InfoCenter"), ImageHelper.GetIconPath("toolbar_infocenter"), delegate
             {
                 NavigationManager.Instance.SwitchToSection(Com.Evletro.Common.Util.AppConfig.SidebarMenuEntry.INFOCENTER);
                 NavigationManager.Instance.PushAsync(new InfoCenterDetailPage(InfoCenterPageController.InfoCenterListMode.Connections, TripPageController.CurrentOrigin, TripPageController.CurrentDestination), false, false);
@@ -24,11 +24,11 @@ namespace JalroNor.Pages {
 
             // The automation id reuses the DepartureResultPage prefix, so UI tests find this
             // button under that name.
-            evletroToolbarItem2.SetAutomationProperties("DepartureResultPage.ActionMenuItemView.InfoCenter", I18n.Get("Title_InfoCenter"));
+            infoCenterButton.SetAutomationProperties("DepartureResultPage.ActionMenuItemView.InfoCenter", I18n.Get("Title_InfoCenter"));
 
-            _toolbarItems.Insert(0, evletroToolbarItem2);
+            _toolbarItems.Insert(0, infoCenterButton);
 
-            ToolbarHelper.UpdateToolbar((Xamarin.Forms.Page)this, _toolbarItems);
+            ToolbarHelper.UpdateToolbar(this, _toolbarItems);
         }
     }
 }

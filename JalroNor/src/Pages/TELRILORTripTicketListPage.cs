@@ -86,7 +86,7 @@ namespace JalroNor.Pages
             {
                 Style = (Application.Current.Resources["LabelSmallStyle"] as Style),
                 TextColor = Xamarin.Forms.Color.FromHex("#ff757575"),
-                Text = I18n.Get("OriginLabel", null)
+                Text = I18n.Get("OriginLabel")
             };
             grid.Children.Add(originTitleLabel, 0, 0);
             Label originLabel = new Label
@@ -101,7 +101,7 @@ namespace JalroNor.Pages
             {
                 Style = (Application.Current.Resources["LabelSmallStyle"] as Style),
                 TextColor = Xamarin.Forms.Color.FromHex("#ff757575"),
-                Text = I18n.Get("DestinationLabel", null)
+                Text = I18n.Get("DestinationLabel")
             };
             grid.Children.Add(destinationTitleLabel, 0, 1);
             Label destinationLabel = new Label
@@ -118,7 +118,7 @@ namespace JalroNor.Pages
                 {
                     Style = (Application.Current.Resources["LabelSmallStyle"] as Style),
                     TextColor = Xamarin.Forms.Color.FromHex("#ff757575"),
-                    Text = I18n.Get("ViaLabel", null)
+                    Text = I18n.Get("ViaLabel")
                 };
                 // The via row is row 2, so when there is no via, row 2 stays empty and collapses
                 // to zero height because it is Auto-sized.
@@ -136,7 +136,7 @@ namespace JalroNor.Pages
             {
                 Style = (Application.Current.Resources["LabelSmallStyle"] as Style),
                 TextColor = Xamarin.Forms.Color.FromHex("#ff757575"),
-                Text = I18n.Get("TripTicketListPage_TimeLabel", null)
+                Text = I18n.Get("TripTicketListPage_TimeLabel")
             };
             // This label goes into row 3, but only three row definitions (0 to 2) were added; the
             // Grid adds an implicit row for it.
@@ -154,7 +154,7 @@ namespace JalroNor.Pages
                 Style = (Application.Current.Resources["LabelSmallStyle"] as Style),
                 TextColor = Xamarin.Forms.Color.FromHex("#ff757575"),
                 Margin = EvletroThickness.Thickness(20.0, 0.0),
-                Text = dateTime.ToString("ddd", culture) + ", " + dateTime.ToString("d", culture) + " " + I18n.Get("AtTime", null) + " " + dateTime.ToString("t", culture)
+                Text = dateTime.ToString("ddd", culture) + ", " + dateTime.ToString("d", culture) + " " + I18n.Get("AtTime") + " " + dateTime.ToString("t", culture)
             };
             grid.Children.Add(timeLabel, 1, 3);
             stackLayout.Children.Add(grid);
@@ -165,7 +165,7 @@ namespace JalroNor.Pages
             // The header text replaces the TICKET_GROUP placeholder, so GetTicketGroupInfo runs
             // here and sets _currentTicketGroup as a side effect. FillZones and the subtitle
             // methods read that field later, so this call has to come before FillTickets.
-            View sectionHeaderView = GetSectionHeaderView(I18n.Get("TicketList_AfasSection_Header", null).Replace("TICKET_GROUP", GetTicketGroupInfo()), 180, delegate
+            View sectionHeaderView = GetSectionHeaderView(I18n.Get("TicketList_AfasSection_Header").Replace("TICKET_GROUP", GetTicketGroupInfo()), 180, delegate
             {
                 _afasSectionStackLayout.IsVisible = !_afasSectionStackLayout.IsVisible;
 
@@ -181,7 +181,7 @@ namespace JalroNor.Pages
                         // this result code. A code with no translations shows nothing.
                         if (I18n.Has("RoccasResultTitle_" + lastResultCode) && I18n.Has("RoccasResultText_" + lastResultCode))
                         {
-                            DisplayAlert(I18n.Get("RoccasResultTitle_" + lastResultCode, null), I18n.Get("RoccasResultText_" + lastResultCode, null), I18n.Get("OK", null));
+                            DisplayAlert(I18n.Get("RoccasResultTitle_" + lastResultCode), I18n.Get("RoccasResultText_" + lastResultCode), I18n.Get("OK"));
                         }
                     });
                 }
@@ -197,7 +197,7 @@ namespace JalroNor.Pages
             };
             // This section has no IsVisible = false, so it starts expanded; its arrow rotation of
             // 0 matches the open state, while the collapsed sections pass 180.
-            View sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_MainSection_Header", null).Replace("TICKET_GROUP", GetTicketGroupInfo()), 0, delegate
+            View sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_MainSection_Header").Replace("TICKET_GROUP", GetTicketGroupInfo()), 0, delegate
             {
                 _mainSectionStackLayout.IsVisible = !_mainSectionStackLayout.IsVisible;
             });
@@ -207,7 +207,7 @@ namespace JalroNor.Pages
             {
                 Orientation = StackOrientation.Vertical
             };
-            sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_OtherSection_Header", null), 180, delegate
+            sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_OtherSection_Header"), 180, delegate
             {
                 _otherSectionStackLayout.IsVisible = !_otherSectionStackLayout.IsVisible;
             });
@@ -219,7 +219,7 @@ namespace JalroNor.Pages
                 Orientation = StackOrientation.Vertical,
                 Margin = EvletroThickness.Thickness(16.0, 0.0)
             };
-            sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_Zones_Header", null), 180, delegate
+            sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_Zones_Header"), 180, delegate
             {
                 _zonesSectionStackLayout.IsVisible = !_zonesSectionStackLayout.IsVisible;
             });
@@ -317,7 +317,7 @@ namespace JalroNor.Pages
 
         private string GetCategoryWarning(string category)
         {
-            return I18n.Get("TicketList_AdditionalInfoForDifferenctGroups", null).Replace("PRICE_LEVEL", _levelAdult).Replace("PRICE_AVAILABLE_LEVEL", category);
+            return I18n.Get("TicketList_AdditionalInfoForDifferenctGroups").Replace("PRICE_LEVEL", _levelAdult).Replace("PRICE_AVAILABLE_LEVEL", category);
         }
 
         /// <summary>
@@ -541,7 +541,7 @@ namespace JalroNor.Pages
                 {
                     text = GetCategoryWarning(tic.Category) + "\n";
                 }
-                return text + I18n.Get("TicketList_TELRILOROnlineShopOrder", null);
+                return text + I18n.Get("TicketList_TELRILOROnlineShopOrder");
             }
             if ("365-Euro-Ticket TELRILOR".Equals(tic.Key))
             {
@@ -551,9 +551,9 @@ namespace JalroNor.Pages
             // unmatched keys fall back to the shop hint.
             if (tic.Key.Contains("Bamberger"))
             {
-                return I18n.Get("TicketList_BambergerTicket_MoreInfo", null);
+                return I18n.Get("TicketList_BambergerTicket_MoreInfo");
             }
-            return I18n.Get("TicketList_TELRILOROnlineShopOrder", null);
+            return I18n.Get("TicketList_TELRILOROnlineShopOrder");
         }
 
         private string GetOtherSectionPriceText(Ticket tic)
@@ -792,7 +792,7 @@ namespace JalroNor.Pages
                 // group is "A" or "B"; an empty group never matches.
                 if (_currentTicketGroup.Length > 0 && "K".Equals(tic.Category) && ("A".Equals(_currentTicketGroup) || "B".Equals(_currentTicketGroup)))
                 {
-                    text = text + I18n.Get("TicketList_ShortTicket_AdditionalInfo", null) + "\n";
+                    text = text + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
                 }
                 return text;
             }
@@ -805,7 +805,7 @@ namespace JalroNor.Pages
                 }
                 if (_currentTicketGroup.Length > 0 && "K".Equals(tic.Category) && ("A".Equals(_currentTicketGroup) || "B".Equals(_currentTicketGroup)))
                 {
-                    text2 = text2 + I18n.Get("TicketList_ShortTicket_AdditionalInfo", null) + "\n";
+                    text2 = text2 + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
                 }
                 return text2;
             }
@@ -814,12 +814,12 @@ namespace JalroNor.Pages
                 string text3 = string.Empty;
                 if (_currentTicketGroup.Length > 0 && "K".Equals(tic.Category) && ("A".Equals(_currentTicketGroup) || "B".Equals(_currentTicketGroup)))
                 {
-                    text3 = text3 + I18n.Get("TicketList_ShortTicket_AdditionalInfo", null) + "\n";
+                    text3 = text3 + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
                 }
                 // The full ticket price goes into the subtitle, because the price line holds the
                 // per-ride fare.
-                string str = I18n.Get("TicketList_4erTicket_MoreInfo", null) + " " + tic.FormattedFare;
-                string str2 = I18n.Get("TicketList_TELRILOROnlineShopOrder", null);
+                string str = I18n.Get("TicketList_4erTicket_MoreInfo") + " " + tic.FormattedFare;
+                string str2 = I18n.Get("TicketList_TELRILOROnlineShopOrder");
                 return text3 + str + "\n" + str2;
             }
             if ("4er-Ticket (Ticketpreis)_Child".Equals(tic.Key))
@@ -827,22 +827,22 @@ namespace JalroNor.Pages
                 string text4 = string.Empty;
                 if (_currentTicketGroup.Length > 0 && "K".Equals(tic.Category) && ("A".Equals(_currentTicketGroup) || "B".Equals(_currentTicketGroup)))
                 {
-                    text4 = text4 + I18n.Get("TicketList_ShortTicket_AdditionalInfo", null) + "\n";
+                    text4 = text4 + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
                 }
-                string str3 = I18n.Get("TicketList_4erTicket_MoreInfo", null) + " " + tic.FormattedFare;
-                string str4 = I18n.Get("TicketList_TELRILOROnlineShopOrder", null);
+                string str3 = I18n.Get("TicketList_4erTicket_MoreInfo") + " " + tic.FormattedFare;
+                string str4 = I18n.Get("TicketList_TELRILOROnlineShopOrder");
                 return text4 + str3 + "\n" + str4;
             }
             if ("10er-Streifenkarte (Ticketpreis)".Equals(tic.Key))
             {
-                string str5 = I18n.Get("TicketList_10erTicket_MoreInfo", null) + " " + tic.FormattedFare;
-                string str6 = I18n.Get("TicketList_TELRILOROnlineShopOrder", null);
+                string str5 = I18n.Get("TicketList_10erTicket_MoreInfo") + " " + tic.FormattedFare;
+                string str6 = I18n.Get("TicketList_TELRILOROnlineShopOrder");
                 return str5 + "\n" + str6;
             }
             if ("10er-Streifenkarte (Ticketpreis)_Child".Equals(tic.Key))
             {
-                string str7 = I18n.Get("TicketList_10erTicket_MoreInfo", null) + " " + tic.FormattedFare;
-                string str8 = I18n.Get("TicketList_TELRILOROnlineShopOrder", null);
+                string str7 = I18n.Get("TicketList_10erTicket_MoreInfo") + " " + tic.FormattedFare;
+                string str8 = I18n.Get("TicketList_TELRILOROnlineShopOrder");
                 return str7 + "\n" + str8;
             }
             if ("TagesTicket Solo".Equals(tic.Key) || "TagesTicket Plus".Equals(tic.Key))
@@ -864,7 +864,7 @@ namespace JalroNor.Pages
             // whenever such tickets are present.
             if (tic.Uid.StartsWith("1008") || tic.Uid.StartsWith("2008") || tic.Uid.StartsWith("1053") || tic.Uid.StartsWith("2055"))
             {
-                return I18n.Get("Pricelevel", null) + " " + tic.Category + " (" + I18n.Get("Seasonticket", null) + " " + ((TELRILORTripTicketPageController)_tripTicketPageController).MainSeasonTicketVM.TicketName + " " + I18n.Get("Seasonticket_selected", null) + ")";
+                return I18n.Get("Pricelevel") + " " + tic.Category + " (" + I18n.Get("Seasonticket") + " " + ((TELRILORTripTicketPageController)_tripTicketPageController).MainSeasonTicketVM.TicketName + " " + I18n.Get("Seasonticket_selected") + ")";
             }
             if (tic.Uid.Equals("AFAS-Mobil") || tic.Uid.Equals("AFAS-Kind-Mobil"))
             {
@@ -895,7 +895,7 @@ namespace JalroNor.Pages
                 MainThreadHelper.InvokeOnMainThread(delegate {
                     if (I18n.Has("RoccasResultTitle_" + resultCode) && I18n.Has("RoccasResultText_" + resultCode))
                     {
-                        DisplayAlert(I18n.Get("RoccasResultTitle_" + resultCode, null), I18n.Get("RoccasResultText_" + resultCode, null), I18n.Get("OK", null));
+                        DisplayAlert(I18n.Get("RoccasResultTitle_" + resultCode), I18n.Get("RoccasResultText_" + resultCode), I18n.Get("OK"));
                     }
                 }
                 );
@@ -966,11 +966,11 @@ namespace JalroNor.Pages
             Label label = new Label
             {
                 Padding = new Thickness( 0.0, 0.0, 4.0, 4.0 ),
-                Text = ((isErrorCode) ? I18n.Get("RoccasErrorText", null) + "\n" + resultCode : I18n.Get("RoccasResultTitle_" + resultCode, null))
+                Text = ((isErrorCode) ? I18n.Get("RoccasErrorText") + "\n" + resultCode : I18n.Get("RoccasResultTitle_" + resultCode))
             };
             if (I18n.Has("RoccasErrorText_" + resultCode))
             {
-                label.Text = I18n.Get("RoccasErrorText_" + resultCode, null);
+                label.Text = I18n.Get("RoccasErrorText_" + resultCode);
             }
             grid.Children.Add(label, 0, 0);
             // Only result codes, not validation errors, open the detail dialog on tap, and only
@@ -981,7 +981,7 @@ namespace JalroNor.Pages
                 tapGestureRecognizer.Tapped += delegate (object s, EventArgs e) {
                     if (I18n.Has("RoccasResultTitle_" + resultCode) && I18n.Has("RoccasResultText_" + resultCode))
                     {
-                        DisplayAlert(I18n.Get("RoccasResultTitle_" + resultCode, null), I18n.Get("RoccasResultText_" + resultCode, null), I18n.Get("OK", null));
+                        DisplayAlert(I18n.Get("RoccasResultTitle_" + resultCode), I18n.Get("RoccasResultText_" + resultCode), I18n.Get("OK"));
                     }
                 }
                 ;

@@ -67,7 +67,7 @@ namespace JalroNor.Views
                 VerticalOptions = LayoutOptions.Center,
                 Style = Application.Current.Resources["LabelSmallStyle"] as Style,
                 LineBreakMode = LineBreakMode.WordWrap,
-                Text = I18n.Get("Line_ShowLineInfo", null),
+                Text = I18n.Get("Line_ShowLineInfo"),
                 Margin = EvletroThickness.Thickness(6, 0, 0, 0)
             };
 

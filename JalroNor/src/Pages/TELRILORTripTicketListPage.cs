@@ -165,7 +165,7 @@ namespace JalroNor.Pages
             // The header text replaces the TICKET_GROUP placeholder, so GetTicketGroupInfo runs
             // here and sets _currentTicketGroup as a side effect. FillZones and the subtitle
             // methods read that field later, so this call has to come before FillTickets.
-            View sectionHeaderView = GetSectionHeaderView(I18n.Get("TicketList_AfasSection_Header").Replace("TICKET_GROUP", GetTicketGroupInfo()), 180, delegate
+            View afasSectionHeaderView = GetSectionHeaderView(I18n.Get("TicketList_AfasSection_Header").Replace("TICKET_GROUP", GetTicketGroupInfo()), 180, delegate
             {
                 _afasSectionStackLayout.IsVisible = !_afasSectionStackLayout.IsVisible;
 
@@ -189,7 +189,7 @@ namespace JalroNor.Pages
             // The connection-fare section starts collapsed and stays empty until the controller
             // sends UPDATE or a result command.
             _afasSectionStackLayout.IsVisible = false;
-            stackLayout.Children.Add(sectionHeaderView);
+            stackLayout.Children.Add(afasSectionHeaderView);
             stackLayout.Children.Add(_afasSectionStackLayout);
             _mainSectionStackLayout = new StackLayout
             {
@@ -197,21 +197,21 @@ namespace JalroNor.Pages
             };
             // This section has no IsVisible = false, so it starts expanded; its arrow rotation of
             // 0 matches the open state, while the collapsed sections pass 180.
-            View sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_MainSection_Header").Replace("TICKET_GROUP", GetTicketGroupInfo()), 0, delegate
+            View sectionHeaderView = GetSectionHeaderView(I18n.Get("TicketList_MainSection_Header").Replace("TICKET_GROUP", GetTicketGroupInfo()), 0, delegate
             {
                 _mainSectionStackLayout.IsVisible = !_mainSectionStackLayout.IsVisible;
             });
-            stackLayout.Children.Add(sectionHeaderView2);
+            stackLayout.Children.Add(sectionHeaderView);
             stackLayout.Children.Add(_mainSectionStackLayout);
             _otherSectionStackLayout = new StackLayout
             {
                 Orientation = StackOrientation.Vertical
             };
-            sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_OtherSection_Header"), 180, delegate
+            sectionHeaderView = GetSectionHeaderView(I18n.Get("TicketList_OtherSection_Header"), 180, delegate
             {
                 _otherSectionStackLayout.IsVisible = !_otherSectionStackLayout.IsVisible;
             });
-            stackLayout.Children.Add(sectionHeaderView2);
+            stackLayout.Children.Add(sectionHeaderView);
             stackLayout.Children.Add(_otherSectionStackLayout);
             _otherSectionStackLayout.IsVisible = false;
             _zonesSectionStackLayout = new StackLayout
@@ -219,11 +219,11 @@ namespace JalroNor.Pages
                 Orientation = StackOrientation.Vertical,
                 Margin = EvletroThickness.Thickness(16.0, 0.0)
             };
-            sectionHeaderView2 = GetSectionHeaderView(I18n.Get("TicketList_Zones_Header"), 180, delegate
+            sectionHeaderView = GetSectionHeaderView(I18n.Get("TicketList_Zones_Header"), 180, delegate
             {
                 _zonesSectionStackLayout.IsVisible = !_zonesSectionStackLayout.IsVisible;
             });
-            stackLayout.Children.Add(sectionHeaderView2);
+            stackLayout.Children.Add(sectionHeaderView);
             stackLayout.Children.Add(_zonesSectionStackLayout);
             // The tariff zones section also starts collapsed, with its arrow at 180.
             _zonesSectionStackLayout.IsVisible = false;
@@ -342,11 +342,11 @@ namespace JalroNor.Pages
                         _levelAdultNum = this.ParsePriceLevel(ticket.Category);
                         return;
                     }
-                    catch (Exception tr)
+                    catch (Exception e)
                     {
                         _levelAdult = null;
                         _levelAdultNum = -1;
-                        EvletroLogger.w(tr);
+                        EvletroLogger.w(e);
                         return;
                     }
                 }
@@ -359,53 +359,53 @@ namespace JalroNor.Pages
             // from the trip.
             if ("10+T".Equals(_currentTicketGroup) || "10".Equals(_currentTicketGroup))
             {
-                BoxView item = new BoxView
+                BoxView separator = new BoxView
                 {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     HeightRequest = 1.0,
                     BackgroundColor = Xamarin.Forms.Color.FromHex("#ffb9b9b9")
                 };
-                _zonesSectionStackLayout.Children.Add(item);
-                Label item2 = new Label
+                _zonesSectionStackLayout.Children.Add(separator);
+                Label wholeNetworkLabel = new Label
                 {
                     Style = (Application.Current.Resources["LabelMediumStyle"] as Style),
                     Margin = EvletroThickness.Thickness(0.0, 6.0, 0.0, 6.0),
                     Text = "TELRILOR-Gesamtraum"
                 };
-                _zonesSectionStackLayout.Children.Add(item2);
-                item = new BoxView
+                _zonesSectionStackLayout.Children.Add(wholeNetworkLabel);
+                separator = new BoxView
                 {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     HeightRequest = 1.0,
                     BackgroundColor = Xamarin.Forms.Color.FromHex("#ffb9b9b9")
                 };
-                _zonesSectionStackLayout.Children.Add(item);
+                _zonesSectionStackLayout.Children.Add(separator);
             }
             else
             {
                 StringBuilder stringBuilder = new StringBuilder();
                 // Each zone is followed by ", ", and the last separator is removed below. Example:
                 // A and B build "A, B, ", which becomes "A, B".
-                foreach (string text in base.Trip.TariffZones)
+                foreach (string zone in base.Trip.TariffZones)
                 {
-                    stringBuilder.Append(text);
+                    stringBuilder.Append(zone);
                     stringBuilder.Append(",");
                     stringBuilder.Append(" ");
                 }
-                string text2 = stringBuilder.ToString();
+                string zonesText = stringBuilder.ToString();
                 // With no zones the builder is empty and the label shows an empty string. The two
                 // removals strip the final space and then the final comma, in that order.
                 if (stringBuilder.Length > 1)
                 {
-                    int num = text2.LastIndexOf(' ');
-                    if (num > -1)
+                    int index = zonesText.LastIndexOf(' ');
+                    if (index > -1)
                     {
-                        text2 = text2.Remove(num, 1);
+                        zonesText = zonesText.Remove(index, 1);
                     }
-                    num = text2.LastIndexOf(',');
-                    if (num > -1)
+                    index = zonesText.LastIndexOf(',');
+                    if (index > -1)
                     {
-                        text2 = text2.Remove(num, 1);
+                        zonesText = zonesText.Remove(index, 1);
                     }
                 }
                 BoxView boxView = new BoxView
@@ -428,7 +428,7 @@ namespace JalroNor.Pages
                     TextColor = Xamarin.Forms.Color.FromHex("#ff919191"),
                     Margin = EvletroThickness.Thickness(0.0, 6.0, 0.0, 6.0),
                     FontSize = 13.0,
-                    Text = text2
+                    Text = zonesText
                 };
                 _zonesSectionStackLayout.Children.Add(zonesLabel);
                 boxView = new BoxView
@@ -442,24 +442,24 @@ namespace JalroNor.Pages
                 if (base.Trip.CombinedTariffZones.Count > 0)
                 {
                     stringBuilder = new StringBuilder();
-                    foreach (string text3 in base.Trip.CombinedTariffZones)
+                    foreach (string zone in base.Trip.CombinedTariffZones)
                     {
-                        stringBuilder.Append(text3);
+                        stringBuilder.Append(zone);
                         stringBuilder.Append(",");
                         stringBuilder.Append(" ");
                     }
-                    text2 = stringBuilder.ToString();
+                    zonesText = stringBuilder.ToString();
                     if (stringBuilder.Length > 1)
                     {
-                        int num = text2.LastIndexOf(' ');
-                        if (num > -1)
+                        int index = zonesText.LastIndexOf(' ');
+                        if (index > -1)
                         {
-                            text2 = text2.Remove(num, 1);
+                            zonesText = zonesText.Remove(index, 1);
                         }
-                        num = text2.LastIndexOf(',');
-                        if (num > -1)
+                        index = zonesText.LastIndexOf(',');
+                        if (index > -1)
                         {
-                            text2 = text2.Remove(num, 1);
+                            zonesText = zonesText.Remove(index, 1);
                         }
                     }
                     boxView = new BoxView
@@ -482,7 +482,7 @@ namespace JalroNor.Pages
                         TextColor = Xamarin.Forms.Color.FromHex("#ff919191"),
                         FontSize = 13.0,
                         Margin = EvletroThickness.Thickness(0.0, 6.0, 0.0, 6.0),
-                        Text = text2
+                        Text = zonesText
                     };
                     _zonesSectionStackLayout.Children.Add(zonesLabel);
                     boxView = new BoxView
@@ -523,12 +523,12 @@ namespace JalroNor.Pages
         private string GetOtherSectionSubtitleText(Ticket tic)
         {
             // These keys get no subtitle at all, and they are checked before any other rule.
-            List<string> list = new List<string>{
+            List<string> keysWithoutSubtitle = new List<string>{
                 "Solo 31",
                 "Schüler Azubis Studierende Kalenderwoche",
                 "Schüler Azubis Studierende Kalendermonat"
             };
-            if (list.Contains(tic.Key))
+            if (keysWithoutSubtitle.Contains(tic.Key))
             {
                 return string.Empty;
             }
@@ -536,12 +536,12 @@ namespace JalroNor.Pages
             // shop hint.
             if ("9-Uhr-MobiCard".Equals(tic.Key))
             {
-                string text = string.Empty;
+                string subtitle = string.Empty;
                 if (ShowCategoryWarning(tic.Category))
                 {
-                    text = GetCategoryWarning(tic.Category) + "\n";
+                    subtitle = GetCategoryWarning(tic.Category) + "\n";
                 }
-                return text + I18n.Get("TicketList_TELRILOROnlineShopOrder");
+                return subtitle + I18n.Get("TicketList_TELRILOROnlineShopOrder");
             }
             if ("365-Euro-Ticket TELRILOR".Equals(tic.Key))
             {
@@ -659,7 +659,7 @@ namespace JalroNor.Pages
                     }
                 }
             };
-            BoxView item = new BoxView
+            BoxView separator = new BoxView
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 HeightRequest = 1.0,
@@ -667,18 +667,18 @@ namespace JalroNor.Pages
             };
             // The separators span both columns so that they run under the title and the arrow
             // alike.
-            item.SetValue(Grid.ColumnSpanProperty, 2);
-            item.SetValue(Grid.ColumnProperty, 0);
-            item.SetValue(Grid.RowProperty, 0);
-            grid.Children.Add(item);
-            Label item2 = new Label
+            separator.SetValue(Grid.ColumnSpanProperty, 2);
+            separator.SetValue(Grid.ColumnProperty, 0);
+            separator.SetValue(Grid.RowProperty, 0);
+            grid.Children.Add(separator);
+            Label titleLabel = new Label
             {
                 Style = (Application.Current.Resources["LabelSmallStyle"] as Style),
                 Text = text,
                 Margin = EvletroThickness.Thickness(8.0, 10.0),
                 TextColor = Xamarin.Forms.Color.FromHex("#ff124967")
             };
-            grid.Children.Add(item2, 0, 1);
+            grid.Children.Add(titleLabel, 0, 1);
             Image arrow = new Image
             {
                 Source = ImageHelper.GetImageSource("arrow_up", true),
@@ -688,28 +688,28 @@ namespace JalroNor.Pages
                 Rotation = arrowIconRotation
             };
             grid.Children.Add(arrow, 1, 1);
-            item = new BoxView
+            separator = new BoxView
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 HeightRequest = 1.0,
                 BackgroundColor = Xamarin.Forms.Color.FromHex("#ffb9b9b9")
             };
-            item.SetValue(Grid.ColumnSpanProperty, 2);
-            item.SetValue(Grid.ColumnProperty, 0);
-            item.SetValue(Grid.RowProperty, 2);
-            grid.Children.Add(item);
+            separator.SetValue(Grid.ColumnSpanProperty, 2);
+            separator.SetValue(Grid.ColumnProperty, 0);
+            separator.SetValue(Grid.RowProperty, 2);
+            grid.Children.Add(separator);
             TapGestureRecognizer tapGestureRecognizer = new TapGestureRecognizer();
             tapGestureRecognizer.Tapped += async ( sender, e ) =>
             {
                 // The section toggles first; the arrow then flips between 0 and 180 over 250 ms.
                 // Any rotation other than 0 is treated as closed and goes to 0.
                 onTap(this, e);
-                double num = 0.0;
+                double targetRotation = 0.0;
                 if (arrow.Rotation == 0.0)
                 {
-                    num = 180.0;
+                    targetRotation = 180.0;
                 }
-                await arrow.RotateTo(num, 250u);
+                await arrow.RotateTo(targetRotation, 250u);
             };
             grid.GestureRecognizers.Add(tapGestureRecognizer);
             return grid;
@@ -734,41 +734,41 @@ namespace JalroNor.Pages
         {
             if ("4er-Ticket (Ticketpreis)".Equals(tic.Key))
             {
-                foreach (Ticket current in base.Trip.Tickets)
+                foreach (Ticket perRideTicket in base.Trip.Tickets)
                 {
-                    if ("4er-Ticket (pro Fahrt)".Equals(current.Key))
+                    if ("4er-Ticket (pro Fahrt)".Equals(perRideTicket.Key))
                     {
-                        return "1 Fahrt = " + current.FormattedFare;
+                        return "1 Fahrt = " + perRideTicket.FormattedFare;
                     }
                 }
             }
             else if ("4er-Ticket (Ticketpreis)_Child".Equals(tic.Key))
             {
-                foreach (Ticket current2 in base.Trip.Tickets)
+                foreach (Ticket perRideTicket in base.Trip.Tickets)
                 {
-                    if ("4er-Ticket (pro Fahrt)_Child".Equals(current2.Key))
+                    if ("4er-Ticket (pro Fahrt)_Child".Equals(perRideTicket.Key))
                     {
-                        return "1 Fahrt = " + current2.FormattedFare;
+                        return "1 Fahrt = " + perRideTicket.FormattedFare;
                     }
                 }
             }
             else if ("10er-Streifenkarte (Ticketpreis)".Equals(tic.Key))
             {
-                foreach (Ticket current3 in base.Trip.Tickets)
+                foreach (Ticket perRideTicket in base.Trip.Tickets)
                 {
-                    if ("10er-Streifenkarte (pro Fahrt)".Equals(current3.Key))
+                    if ("10er-Streifenkarte (pro Fahrt)".Equals(perRideTicket.Key))
                     {
-                        return tic.Category + " Streifen = " + current3.FormattedFare;
+                        return tic.Category + " Streifen = " + perRideTicket.FormattedFare;
                     }
                 }
             }
             else if ("10er-Streifenkarte (Ticketpreis)_Child".Equals(tic.Key))
             {
-                foreach (Ticket current4 in base.Trip.Tickets)
+                foreach (Ticket perRideTicket in base.Trip.Tickets)
                 {
-                    if ("10er-Streifenkarte (pro Fahrt)_Child".Equals(current4.Key))
+                    if ("10er-Streifenkarte (pro Fahrt)_Child".Equals(perRideTicket.Key))
                     {
-                        return tic.Category + " Streifen = " + current4.FormattedFare;
+                        return tic.Category + " Streifen = " + perRideTicket.FormattedFare;
                     }
                 }
             }
@@ -783,76 +783,76 @@ namespace JalroNor.Pages
         {
             if ("Einzelfahrschein (HandyTicket) Erwachsener".Equals(tic.Key))
             {
-                string text = string.Empty;
+                string subtitle = string.Empty;
                 if (ShowCategoryWarning(tic.Category))
                 {
-                    text = GetCategoryWarning(tic.Category) + "\n";
+                    subtitle = GetCategoryWarning(tic.Category) + "\n";
                 }
                 // The short-ticket hint applies only when the ticket category is "K" and the 7-day
                 // group is "A" or "B"; an empty group never matches.
                 if (_currentTicketGroup.Length > 0 && "K".Equals(tic.Category) && ("A".Equals(_currentTicketGroup) || "B".Equals(_currentTicketGroup)))
                 {
-                    text = text + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
+                    subtitle = subtitle + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
                 }
-                return text;
+                return subtitle;
             }
             if ("Einzelfahrschein (HandyTicket) Kinder".Equals(tic.Key))
             {
-                string text2 = string.Empty;
+                string subtitle = string.Empty;
                 if (ShowCategoryWarning(tic.Category))
                 {
-                    text2 = GetCategoryWarning(tic.Category) + "\n";
+                    subtitle = GetCategoryWarning(tic.Category) + "\n";
                 }
                 if (_currentTicketGroup.Length > 0 && "K".Equals(tic.Category) && ("A".Equals(_currentTicketGroup) || "B".Equals(_currentTicketGroup)))
                 {
-                    text2 = text2 + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
+                    subtitle = subtitle + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
                 }
-                return text2;
+                return subtitle;
             }
             if ("4er-Ticket (Ticketpreis)".Equals(tic.Key))
             {
-                string text3 = string.Empty;
+                string subtitle = string.Empty;
                 if (_currentTicketGroup.Length > 0 && "K".Equals(tic.Category) && ("A".Equals(_currentTicketGroup) || "B".Equals(_currentTicketGroup)))
                 {
-                    text3 = text3 + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
+                    subtitle = subtitle + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
                 }
                 // The full ticket price goes into the subtitle, because the price line holds the
                 // per-ride fare.
-                string str = I18n.Get("TicketList_4erTicket_MoreInfo") + " " + tic.FormattedFare;
-                string str2 = I18n.Get("TicketList_TELRILOROnlineShopOrder");
-                return text3 + str + "\n" + str2;
+                string moreInfo = I18n.Get("TicketList_4erTicket_MoreInfo") + " " + tic.FormattedFare;
+                string shopOrderHint = I18n.Get("TicketList_TELRILOROnlineShopOrder");
+                return subtitle + moreInfo + "\n" + shopOrderHint;
             }
             if ("4er-Ticket (Ticketpreis)_Child".Equals(tic.Key))
             {
-                string text4 = string.Empty;
+                string subtitle = string.Empty;
                 if (_currentTicketGroup.Length > 0 && "K".Equals(tic.Category) && ("A".Equals(_currentTicketGroup) || "B".Equals(_currentTicketGroup)))
                 {
-                    text4 = text4 + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
+                    subtitle = subtitle + I18n.Get("TicketList_ShortTicket_AdditionalInfo") + "\n";
                 }
-                string str3 = I18n.Get("TicketList_4erTicket_MoreInfo") + " " + tic.FormattedFare;
-                string str4 = I18n.Get("TicketList_TELRILOROnlineShopOrder");
-                return text4 + str3 + "\n" + str4;
+                string moreInfo = I18n.Get("TicketList_4erTicket_MoreInfo") + " " + tic.FormattedFare;
+                string shopOrderHint = I18n.Get("TicketList_TELRILOROnlineShopOrder");
+                return subtitle + moreInfo + "\n" + shopOrderHint;
             }
             if ("10er-Streifenkarte (Ticketpreis)".Equals(tic.Key))
             {
-                string str5 = I18n.Get("TicketList_10erTicket_MoreInfo") + " " + tic.FormattedFare;
-                string str6 = I18n.Get("TicketList_TELRILOROnlineShopOrder");
-                return str5 + "\n" + str6;
+                string moreInfo = I18n.Get("TicketList_10erTicket_MoreInfo") + " " + tic.FormattedFare;
+                string shopOrderHint = I18n.Get("TicketList_TELRILOROnlineShopOrder");
+                return moreInfo + "\n" + shopOrderHint;
             }
             if ("10er-Streifenkarte (Ticketpreis)_Child".Equals(tic.Key))
             {
-                string str7 = I18n.Get("TicketList_10erTicket_MoreInfo") + " " + tic.FormattedFare;
-                string str8 = I18n.Get("TicketList_TELRILOROnlineShopOrder");
-                return str7 + "\n" + str8;
+                string moreInfo = I18n.Get("TicketList_10erTicket_MoreInfo") + " " + tic.FormattedFare;
+                string shopOrderHint = I18n.Get("TicketList_TELRILOROnlineShopOrder");
+                return moreInfo + "\n" + shopOrderHint;
             }
             if ("TagesTicket Solo".Equals(tic.Key) || "TagesTicket Plus".Equals(tic.Key))
             {
-                string text5 = string.Empty;
+                string subtitle = string.Empty;
                 if (ShowCategoryWarning(tic.Category))
                 {
-                    text5 = GetCategoryWarning(tic.Category);
+                    subtitle = GetCategoryWarning(tic.Category);
                 }
-                return text5;
+                return subtitle;
             }
             return string.Empty;
         }

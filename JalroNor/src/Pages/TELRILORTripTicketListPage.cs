@@ -41,7 +41,6 @@ namespace JalroNor.Pages
 
         protected override void InitTicketList()
         {
-            new Grid();
             BoxView separator = new BoxView
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -498,24 +497,18 @@ namespace JalroNor.Pages
 
         private void FillOtherTickets(List<Ticket> tickets)
         {
-            // The enumerator is disposed by the using block; a plain foreach would behave the
-            // same.
-            using (List<Ticket>.Enumerator enumerator = tickets.GetEnumerator())
+            foreach (Ticket tic in tickets)
             {
-                while (enumerator.MoveNext())
+                // Per-ride companion entries are skipped here because their fare is shown
+                // inside the matching full-price ticket's price line instead.
+                if (!ShouldSkipTicket(tic))
                 {
-                    Ticket tic = enumerator.Current;
-                    // Per-ride companion entries are skipped here because their fare is shown
-                    // inside the matching full-price ticket's price line instead.
-                    if (!ShouldSkipTicket(tic))
-                    {
-                        TicketView ticketView = TicketView.CreateInstance();
-                        TELRILORTicketViewModel viewModel = new TELRILORTicketViewModel(tic, base.Trip);
-                        viewModel.SetTicketPrice(GetOtherSectionPriceText(tic));
-                        viewModel.TicketSubtitle = GetOtherSectionSubtitleText(tic);
-                        ticketView.BindingContext = viewModel;
-                        _otherSectionStackLayout.Children.Add(ticketView);
-                    }
+                    TicketView ticketView = TicketView.CreateInstance();
+                    TELRILORTicketViewModel viewModel = new TELRILORTicketViewModel(tic, base.Trip);
+                    viewModel.SetTicketPrice(GetOtherSectionPriceText(tic));
+                    viewModel.TicketSubtitle = GetOtherSectionSubtitleText(tic);
+                    ticketView.BindingContext = viewModel;
+                    _otherSectionStackLayout.Children.Add(ticketView);
                 }
             }
         }
@@ -603,20 +596,16 @@ namespace JalroNor.Pages
 
         private void FillMainTickets(List<Ticket> tickets)
         {
-            using (List<Ticket>.Enumerator enumerator = tickets.GetEnumerator())
+            foreach (Ticket tic in tickets)
             {
-                while (enumerator.MoveNext())
+                if (!ShouldSkipTicket(tic))
                 {
-                    Ticket tic = enumerator.Current;
-                    if (!ShouldSkipTicket(tic))
-                    {
-                        TicketView ticketView = TicketView.CreateInstance();
-                        TELRILORTicketViewModel viewModel = new TELRILORTicketViewModel(tic, base.Trip);
-                        viewModel.SetTicketPrice(GetMainSectionPriceText(tic));
-                        viewModel.TicketSubtitle = GetMainSectionSubtitleText(tic);
-                        ticketView.BindingContext = viewModel;
-                        _mainSectionStackLayout.Children.Add(ticketView);
-                    }
+                    TicketView ticketView = TicketView.CreateInstance();
+                    TELRILORTicketViewModel viewModel = new TELRILORTicketViewModel(tic, base.Trip);
+                    viewModel.SetTicketPrice(GetMainSectionPriceText(tic));
+                    viewModel.TicketSubtitle = GetMainSectionSubtitleText(tic);
+                    ticketView.BindingContext = viewModel;
+                    _mainSectionStackLayout.Children.Add(ticketView);
                 }
             }
         }

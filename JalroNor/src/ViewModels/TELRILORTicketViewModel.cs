@@ -68,7 +68,7 @@ namespace JalroNor.ViewModels {
         /// </summary>
         public bool TicketInfoTextIsVisible {
             get {
-                return !string.IsNullOrEmpty(TicketInfoText) ? true : false;
+                return !string.IsNullOrEmpty(TicketInfoText);
             }
         }
 
@@ -97,9 +97,9 @@ namespace JalroNor.ViewModels {
                             urlBuilder.Append("&");
 
                             // The stamp is treated as milliseconds and scaled to 100 ns ticks
-                            // counted from 0001-01-01; for example 1000 becomes 10000 ticks, one
+                            // counted from 0001-01-01; for example 1 becomes 10000 ticks, one
                             // millisecond past that start.
-                            DateTime dt = new DateTime((long)(_trip.RealtimeDepartureStamp * 10000));
+                            DateTime dt = new DateTime(_trip.RealtimeDepartureStamp * 10000);
                             string date = dt.ToString("yyyyMMdd");
 
                             urlBuilder.Append("gueltig=");

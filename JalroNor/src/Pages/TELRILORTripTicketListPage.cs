@@ -147,7 +147,7 @@ namespace JalroNor.Pages
             // 100-nanosecond DateTime ticks, so it is read as counted from year 1, not from the
             // Unix epoch. Example: a stamp of 1 gives 10000 ticks, one millisecond after midnight
             // on 1 January 0001.
-            DateTime dateTime = new DateTime(base.Trip.RealtimeDepartureStamp * 10000);
+            DateTime dateTime = new DateTime(base.Trip.RealtimeDepartureStamp * TimeSpan.TicksPerMillisecond);
             Label timeLabel = new Label
             {
                 Style = (Application.Current.Resources["LabelSmallStyle"] as Style),

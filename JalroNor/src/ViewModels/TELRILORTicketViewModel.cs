@@ -99,7 +99,7 @@ namespace JalroNor.ViewModels {
                             // The stamp is treated as milliseconds and scaled to 100 ns ticks
                             // counted from 0001-01-01; for example 1 becomes 10000 ticks, one
                             // millisecond past that start.
-                            DateTime dt = new DateTime(_trip.RealtimeDepartureStamp * 10000);
+                            DateTime dt = new DateTime(_trip.RealtimeDepartureStamp * TimeSpan.TicksPerMillisecond);
                             string date = dt.ToString("yyyyMMdd");
 
                             urlBuilder.Append("gueltig=");

@@ -96,7 +96,7 @@ namespace JalroNor.Views
                 // read as milliseconds counted from DateTime.MinValue. For example, 1 ms becomes
                 // 10000 ticks.
                 Navigation.PushAsync(new LinesStopSequencePage(l,
-                    AppConfig.Instance.Lines_GeoObject_LineReqTypeFromEfa, new System.DateTime(_departure.PlannedDepartureTime * 10000)));
+                    AppConfig.Instance.Lines_GeoObject_LineReqTypeFromEfa, new System.DateTime(_departure.PlannedDepartureTime * System.TimeSpan.TicksPerMillisecond)));
             };
 
             shortLineInfoGrid.GestureRecognizers.Add(showToLineTapGestureRecognizer);

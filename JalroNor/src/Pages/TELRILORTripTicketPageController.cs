@@ -84,20 +84,20 @@ namespace JalroNor.Pages
         private void FillDefaultConnectionTickets()
         {
             this.ConnectionTickets.Clear();
-            Ticket ticket1 = new Ticket();
-            ticket1.Uid = "AFAS-Mobil";
-            ticket1.Name = "Anschlussfahrkarte (Erw.) - online";
+            Ticket adultTicket = new Ticket();
+            adultTicket.Uid = "AFAS-Mobil";
+            adultTicket.Name = "Anschlussfahrkarte (Erw.) - online";
             // TransformTicket runs before IsTicketPurchasable so the purchasability check sees the
             // ticket already adapted to this trip.
-            _ticketManager.ManagerHelper().TransformTicket(ticket1, _trip);
-            ticket1.Purchasable = _ticketManager.ManagerHelper().IsTicketPurchasable(ticket1, false);
-            ConnectionTickets.Add(ticket1);
-            Ticket ticket2 = new Ticket();
-            ticket2.Uid = "AFAS-Kind-Mobil";
-            ticket2.Name = "Anschlussfahrkarte (Kind) - online";
-            _ticketManager.ManagerHelper().TransformTicket(ticket2, _trip);
-            ticket2.Purchasable = _ticketManager.ManagerHelper().IsTicketPurchasable(ticket2, false);
-            ConnectionTickets.Add(ticket2);
+            _ticketManager.ManagerHelper().TransformTicket(adultTicket, _trip);
+            adultTicket.Purchasable = _ticketManager.ManagerHelper().IsTicketPurchasable(adultTicket, false);
+            ConnectionTickets.Add(adultTicket);
+            Ticket childTicket = new Ticket();
+            childTicket.Uid = "AFAS-Kind-Mobil";
+            childTicket.Name = "Anschlussfahrkarte (Kind) - online";
+            _ticketManager.ManagerHelper().TransformTicket(childTicket, _trip);
+            childTicket.Purchasable = _ticketManager.ManagerHelper().IsTicketPurchasable(childTicket, false);
+            ConnectionTickets.Add(childTicket);
         }
 
         private void GenerateDefaultConnectionTickets()

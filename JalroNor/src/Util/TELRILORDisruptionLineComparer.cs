@@ -17,13 +17,13 @@ namespace JalroNor.Util {
             }
 
             EvletroCommonComparers.NaturalOrderComparerForLines comparer = new EvletroCommonComparers.NaturalOrderComparerForLines();
-            int v = comparer.Compare(lhs.Line, rhs.Line);
-            if(v == 0) {
+            int result = comparer.Compare(lhs.Line, rhs.Line);
+            if(result == 0) {
                 // The net name breaks ties so that equal line names from different nets keep a
                 // stable order.
-                v = String.Compare(lhs.Line.Net, rhs.Line.Net, StringComparison.Ordinal);
+                result = String.Compare(lhs.Line.Net, rhs.Line.Net, StringComparison.Ordinal);
             }
-            return v;
+            return result;
         }
 
         /// <summary>

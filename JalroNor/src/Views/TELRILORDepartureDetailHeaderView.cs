@@ -86,16 +86,16 @@ namespace JalroNor.Views
             shortLineInfoGrid.Children.Add(shortLineInfoImage);
 
             var showToLineTapGestureRecognizer = new TapGestureRecognizer();
-            showToLineTapGestureRecognizer.Tapped += (o2, e2) =>
+            showToLineTapGestureRecognizer.Tapped += (sender, e) =>
             {
                 // Works on a copy, so the added tag does not change the departure's own line.
-                var l = _departure.Line.Copy();
+                var lineCopy = _departure.Line.Copy();
                 // The tag keeps this opened line from being saved to the profile.
-                l.Tags.Add(Line.TAG_DONT_SAVE_IN_PROFILE);
+                lineCopy.Tags.Add(Line.TAG_DONT_SAVE_IN_PROFILE);
                 // PlannedDepartureTime is multiplied by 10000 and used as DateTime ticks, so it is
                 // read as milliseconds counted from DateTime.MinValue. For example, 1 ms becomes
                 // 10000 ticks.
-                Navigation.PushAsync(new LinesStopSequencePage(l,
+                Navigation.PushAsync(new LinesStopSequencePage(lineCopy,
                     AppConfig.Instance.Lines_GeoObject_LineReqTypeFromEfa, new System.DateTime(_departure.PlannedDepartureTime * System.TimeSpan.TicksPerMillisecond)));
             };
 

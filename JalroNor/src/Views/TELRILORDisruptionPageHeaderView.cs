@@ -67,7 +67,7 @@ namespace JalroNor.Views
             wrapLayout.Orientation = StackOrientation.Horizontal;
             wrapLayout.HorizontalOptions = LayoutOptions.FillAndExpand;
             wrapLayout.VerticalOptions = LayoutOptions.FillAndExpand;
-            var index = 0;
+            var motFilterCount = 0;
 
             grid.Children.Add(wrapLayout, 1, 0);
 
@@ -86,7 +86,7 @@ namespace JalroNor.Views
                         NotifyFilterClicked();
                     });
                     wrapLayout.Children.Add(((DisruptionMOTFilter)filter).GetView());
-                    index++;
+                    motFilterCount++;
                 }
                 else if (filter is DisruptionPickerFilter)
                 {
@@ -100,7 +100,7 @@ namespace JalroNor.Views
 
             // A list holding only picker filters would leave the wrap layout empty, so the menu is
             // dropped in that case too.
-            if (index == 0)
+            if (motFilterCount == 0)
             {
                 return null;
             }

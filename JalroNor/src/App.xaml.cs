@@ -65,19 +65,19 @@ namespace JalroNor
                 Resources = new ResourceDictionary();
             }
 
-            ResourceDictionary stylerc = new Com.Evletro.JalroNor.Resources.Styles_XF();
-            foreach (string key in stylerc.Keys)
+            ResourceDictionary appStyles = new Com.Evletro.JalroNor.Resources.Styles_XF();
+            foreach (string key in appStyles.Keys)
             {
-                Resources.Add(key, stylerc[key]);
+                Resources.Add(key, appStyles[key]);
             }
 
             /* Load companion common styles if not already loaded */
-            ResourceDictionary companionstylerc = new Com.Evletro.Companion.Resources.Styles_XF();
-            foreach (string key in companionstylerc.Keys)
+            ResourceDictionary companionStyles = new Com.Evletro.Companion.Resources.Styles_XF();
+            foreach (string key in companionStyles.Keys)
             {
                 if (!Resources.ContainsKey(key))
                 {
-                    Resources.Add(key, companionstylerc[key]);
+                    Resources.Add(key, companionStyles[key]);
                 }
             }
         }
@@ -115,24 +115,24 @@ namespace JalroNor
                 // Removal goes through the Remove calls one entry at a time instead of editing the
                 // returned lists.
                 List<FavouriteOdv> favouriteOdvs = ProfileManager.Instance.GetFavouriteOdvs();
-                foreach (FavouriteOdv fodv in favouriteOdvs)
+                foreach (FavouriteOdv favouriteOdv in favouriteOdvs)
                 {
-                    ProfileManager.Instance.RemoveFavouriteOdv(fodv);
+                    ProfileManager.Instance.RemoveFavouriteOdv(favouriteOdv);
                 }
                 List<FavouriteConnection> favouriteConnections = ProfileManager.Instance.GetFavouriteTrips();
-                foreach (FavouriteConnection fc in favouriteConnections)
+                foreach (FavouriteConnection favouriteConnection in favouriteConnections)
                 {
-                    ProfileManager.Instance.RemoveFavouriteTrips(fc);
+                    ProfileManager.Instance.RemoveFavouriteTrips(favouriteConnection);
                 }
                 List<FavouriteOdv> favouriteOdvsPersonalArea = ProfileManager.Instance.GetFavouriteOdvsPersonalArea();
-                foreach (FavouriteOdv fodvs in favouriteOdvsPersonalArea)
+                foreach (FavouriteOdv favouriteOdv in favouriteOdvsPersonalArea)
                 {
-                    ProfileManager.Instance.RemoveFavouriteOdvPersonalArea(fodvs);
+                    ProfileManager.Instance.RemoveFavouriteOdvPersonalArea(favouriteOdv);
                 }
                 ProfileManager.Instance.ClearLastTripResults();
                 // Cached map data is cleared for every default map config together with the stored
                 // histories and favourites.
-                CommonMapHandler.DefaultMapConfigs.ForEach(obj => { obj.DrawingBackend.ClearCachedData(); });
+                CommonMapHandler.DefaultMapConfigs.ForEach(mapConfig => { mapConfig.DrawingBackend.ClearCachedData(); });
                 ProfileManager.Instance.AddAppSetting(VERSION_NAV4ToMRCV, "1");
             }
             if (!ProfileManager.Instance.HasAppSetting(REMOVE_LINE_RESTRICTION_KEY))

@@ -84,9 +84,9 @@ namespace JalroNor.Http
         {
             if (!IsActive) { return; }
 
-            StreamReader sr = new StreamReader(InputStream);
-            string responseString = sr.ReadToEnd();
-            sr.Dispose();
+            StreamReader reader = new StreamReader(InputStream);
+            string responseString = reader.ReadToEnd();
+            reader.Dispose();
 
             // Parse happens outside the try, so malformed JSON throws instead of reaching
             // OnAborted.
@@ -111,9 +111,9 @@ namespace JalroNor.Http
                 JArray tickets = (JArray)parsedJSON["Tickets"];
                 if (tickets != null)
                 {
-                    foreach (var tmpTicket in tickets)
+                    foreach (var ticketToken in tickets)
                     {
-                        JObject jsonTicket = (JObject)tmpTicket;
+                        JObject jsonTicket = (JObject)ticketToken;
                         Ticket ticket = new Ticket();
                         ticket.Uid = (string)jsonTicket["Id"];
                         ticket.Category = (string)jsonTicket["FareCategory"];

@@ -450,7 +450,7 @@ namespace JalroNor
 
             // Nested under the realtime switch. "realDesc" is sent to the EFA as "2" when on and
             // "0" when off.
-            var switchTypesW = new List<ISettingsType>
+            var realtimeSubSettings = new List<ISettingsType>
             {
                 new SettingsSwitch("realDesc", Keys.Efa, Settings_DefaultUseRealDesc, "2", "0"),
             };
@@ -459,7 +459,7 @@ namespace JalroNor
                 "listMode",
                 new List<ISettingsType>
                 {
-                    new SettingsSwitchPlus("UseRealtime", Keys.App, switchTypesW,
+                    new SettingsSwitchPlus("UseRealtime", Keys.App, realtimeSubSettings,
                         Settings_DefaultUseRealtime, "1", "0")
                 });
 

@@ -107,14 +107,6 @@ namespace JalroNor
             // line2. A null on line2 never matches.
             AreDisrutpionLinesEqual = (Line line1, Line line2) =>
             {
-
-                line1.Number?.Equals(line2.Number);
-                line1.Id?.Equals(line2.Id);
-
-                // mot1 and mot2 are not read; the comparison below reads MotTypeOrCode again.
-                var mot1 = line1.MotTypeOrCode;
-                var mot2 = line2.MotTypeOrCode;
-
                 // Nested checks return true only when all four fields match; any mismatch falls
                 // through to false.
                 if (line1.MotTypeOrCode == line2.MotTypeOrCode)
